@@ -1,6 +1,5 @@
 namespace raadx
 {
-#if WINDOWS || XBOX
     static class Program
     {
         /// <summary>
@@ -14,5 +13,4 @@ namespace raadx
             }
         }
     }
-#endif
 }
