@@ -64,7 +64,7 @@ namespace raadx
 			}
 			Vector2 position = new Vector2((float)this.random.Next(-100, base.GraphicsDevice.Viewport.Width + 100), (float)this.random.Next(-100, base.GraphicsDevice.Viewport.Height + 100));
 			// Sides are 1 right, 2 left, 3 bottom and 4 top, all just outside the arena. Level 12
-			// never uses the top side, and side-1 and side-2 spawns always land at Y 316 or below.
+			// never uses the top side, and its side-1 and side-2 spawns land at Y 316 or below.
 			// This matches the level 12 clamps on the player and the enemies.
 			int side = this.random.Next(1, 5);
 			if (side == 4 && this.Level == 12)
@@ -78,10 +78,9 @@ namespace raadx
 				if (this.Level == 12)
 				{
 					position.X = 1000f;
+					// On level 12 this overwrites the Y chosen above with the 316-based range.
+					position.Y = (float)this.random.Next(316, base.GraphicsDevice.Viewport.Height + 100);
 				}
-				// This overwrites the Y chosen two lines above, so side-1 and side-2 spawns always
-				// use the 316-based range.
-				position.Y = (float)this.random.Next(316, base.GraphicsDevice.Viewport.Height + 100);
 			}
 			else if (side == 2)
 			{
@@ -90,8 +89,8 @@ namespace raadx
 				if (this.Level == 12)
 				{
 					position.X = -40f;
+					position.Y = (float)this.random.Next(316, base.GraphicsDevice.Viewport.Height + 100);
 				}
-				position.Y = (float)this.random.Next(316, base.GraphicsDevice.Viewport.Height + 100);
 			}
 			else if (side == 3)
 			{

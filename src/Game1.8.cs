@@ -94,9 +94,9 @@ namespace raadx
                     {
                         if (!Swordslash.Active)
                         {
-                            // Contact only builds up while no slash is active. Damage lands when
-                            // the count reaches 3. The count goes back to 0 only when that damage
-                            // is applied.
+                            // Contact only builds up while no slash is active. Damage lands once
+                            // the count reaches 3 or more. The count goes back to 0 only when that
+                            // damage is applied.
                             enemies[i].attack += 1; // This port was added in order to give time for the player to bump into the enemy and still save themselves from being hurt
                         }
                         // Pushes the player away from the enemy by half the move speed on each
@@ -135,7 +135,7 @@ namespace raadx
 
                         // Needs both a third contact and no invincibility frames left. Setting the
                         // counter to 30 gives a grace period before the next hit.
-                        if (enemies[i].attack == 3 && player.invincibilitycounter == 0)
+                        if (enemies[i].attack >= 3 && player.invincibilitycounter == 0)
                         {
                             player.Health -= enemies[i].Damage;
                             player.invincibilitycounter = 30;
@@ -176,8 +176,7 @@ namespace raadx
                                 previouscutsceneTime = gameTime.TotalGameTime;
                             }
                             // Reset only after a hit is applied. While invincibility frames run,
-                            // the count keeps rising past 3 and cannot match again until a later
-                            // hit resets it.
+                            // the count keeps rising past 3, and the next contact after them hits.
                             enemies[i].attack = 0;
                         }
                         // Marks low-mode enemies as hit on every bump, which also sets whether
@@ -351,7 +350,7 @@ namespace raadx
                         Powerup.Update(gameTime);
                     }
                     // Wind: the orb is cleared here. Speed becomes 6, and the player animation is
-                    // replaced with the facing-right wind sprite, direction 0.
+                    // replaced with the facing-right wind sprite, direction 5.
                     if (Poweruporb == 8) // Wind
                     {
                         SbuttonTexture = spaceTexture;
@@ -367,7 +366,6 @@ namespace raadx
                         Animation Playerhandle = new Animation();
                         Playerhandle.Initialize(WindTheKnightRightTexture, player.PlayerAnimation.Position, 20, 31, 6, 50, Color.White, 3f, true, 0, 5);
                         player.PlayerAnimation = Playerhandle;
-                        player.PlayerAnimation.Direction = 0;
                         player.PlayerAnimation.spriteStrip = WindTheKnightRightTexture;
                         Powerup.Position = new Vector2(-400, -400);
                         Powerup.Update(gameTime);

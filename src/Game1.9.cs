@@ -451,8 +451,8 @@ namespace raadx
 
             }
 
-            // poweruptimer counts down once per call. Above 100 it shows light 1 and below 50 it
-            // shows light 2; from 50 to 100 the light keeps whatever texture it had last.
+            // poweruptimer counts down once per call. Above 100 it shows light 1, from 100 down to
+            // 50 light 2 and below 50 light 3.
             if (poweruptimer > 0)
             {
                 poweruptimer--;
@@ -461,16 +461,20 @@ namespace raadx
                 {
                     powerlightTexture = powerlight1Texture;
                 }
-                if (poweruptimer < 50)
+                if (poweruptimer <= 100)
                 {
                     powerlightTexture = powerlight2Texture;
+                }
+                if (poweruptimer < 50)
+                {
+                    powerlightTexture = powerlight3Texture;
                 }
                 // The decrement comes first, so shutdown runs on the call where the timer goes
                 // from 2 to 1. The next call takes it to 0 and nothing more happens.
                 if (poweruptimer == 1)
                 {
 
-                    powerlightTexture = powerlight2Texture;
+                    powerlightTexture = powerlight3Texture;
                     // Item deactivation when poweruptimer is over
                     if (Dragonactive == 1)
                     {

@@ -108,6 +108,35 @@ namespace raadx.Tests
 
         public int Level { get { return Get<int>("Level"); } }
 
+        public TimeSpan Time { get { return total; } }
+
+        public object Player { get { return Get<object>("player"); } }
+
+        public System.Collections.IList Enemies { get { return Get<System.Collections.IList>("enemies"); } }
+
+        /// <summary>Spawns an enemy through the game's AddEnemy and moves it to the given spot.</summary>
+        public object AddEnemyAt(Vector2 position)
+        {
+            Call("AddEnemy");
+            object enemy = Enemies[Enemies.Count - 1];
+            Set(enemy, "Position", position);
+            return enemy;
+        }
+
+        /// <summary>From start through the menu and skin picker, skipping the opening, to Level 0 play.</summary>
+        public void StartStory()
+        {
+            OpenMenu();
+            Tap(Keys.Enter);
+            Step();
+            Tap(Keys.Enter);
+            Assert.Equal(1, Gamemode);
+            Tap(Keys.Enter);
+            Tap(Keys.Enter);
+            Assert.Equal(2, Gamemode);
+            Assert.Equal(0, Level);
+        }
+
         /// <summary>Goes from start through the logo and title to the main menu.</summary>
         public void OpenMenu()
         {
