@@ -921,7 +921,7 @@ namespace raadx
                     enemies[2].EnemyAnimation.Update(gameTime);
                     enemies[3].EnemyAnimation.Update(gameTime);
                     enemies[4].EnemyAnimation.Update(gameTime);
-                    Einer = 2;
+                    Einer = 5;
                     spawntickets = 0;
                     UpdateCounter(gameTime);
                     Cutscenetimeline++;
@@ -975,8 +975,8 @@ namespace raadx
             
             if (Level == 8)
             {
-                // Skip for the boss 3 defeat scene: a fresh press jumps to step 13. No block in
-                // this Level matches 13.
+                // Skip for the boss 3 defeat scene: a fresh press jumps to step 5, which leaves
+                // the level.
                 if ((currentKeyboardState.IsKeyDown(Keys.Enter) && previousKeyboardState.IsKeyUp(Keys.Enter)) || (currentGamePadState.Buttons.Start == ButtonState.Pressed && previousGamePadState.Buttons.Start == ButtonState.Released) || (currentGamePadState.Buttons.A == ButtonState.Pressed && previousGamePadState.Buttons.A == ButtonState.Released))
                 {
                     previousGamePadState = currentGamePadState;
@@ -984,7 +984,7 @@ namespace raadx
                     currentKeyboardState = Keyboard.GetState();
                     currentGamePadState = GamePad.GetState(controllingPlayer);
                     previouscutsceneTime = gameTime.TotalGameTime;
-                    Cutscenetimeline = 13;
+                    Cutscenetimeline = 5;
                 }
                 if (Cutscenetimeline == 0)
                 {

@@ -505,6 +505,13 @@ namespace raadx
 						this.enemies[i].InBox = true;
 					}
 				}
+				// The boss at index 0 stays until UpdateBoss has ended its fight: a blow that takes it
+				// from 30 or more to 0 or less leaves it at 1, a defeat like any other below 30.
+				if (i == 0 && this.Boss > 0 && this.enemies[i].Bossmode > 0 && this.enemies[i].Health <= 0)
+				{
+					this.enemies[i].Health = 1;
+					this.enemies[i].Active = true;
+				}
 				if (!this.enemies[i].Active)
 				{
 					// Enemies that became inactive with health above 0 are removed without an

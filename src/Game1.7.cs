@@ -1012,8 +1012,6 @@ namespace raadx
                         Enemyprojectile projectile5 = new Enemyprojectile();
                         projectile5.Initialize(GraphicsDevice.Viewport, enemyprojectileAnimation4, new Vector2(player.Position.X - 260, player.Position.Y));
                         Enemyprojectiles.Add(projectile5);
-                        // projectile4 is added to the list a second time here.
-                        Enemyprojectiles.Add(projectile4);
 
                         Animation explode4 = new Animation();
                         explode4.Initialize(ThunderboltballTexture, new Vector2(player.Position.X - 260, player.Position.Y), 19, 19, 0, 60, Color.White, 3f, false, 0, 0);
@@ -1110,7 +1108,8 @@ namespace raadx
                         explosions.Add(enemydeathAnimation);
 
                         // Moves 3 and 4 teleport the boss 200 px above the player. If that would
-                        // put it above y 99, it is placed at y 115 instead.
+                        // put it above y 99, it is placed at y 115 instead. Move 3 then starts
+                        // the x attack, move 4 the sword throw.
                         enemies[0].Position = new Vector2(player.Position.X, player.Position.Y - 200);
                         if (enemies[0].Position.Y < 99)
                         {
@@ -1123,7 +1122,7 @@ namespace raadx
 
                         previousBossmoveTime = gameTime.TotalGameTime;
                         previousFinalBossthrowTime = gameTime.TotalGameTime;
-                        Bosswait = 5;
+                        Bosswait = 4;
                     }
 
                     //Big Sword attack

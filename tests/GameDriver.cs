@@ -123,7 +123,10 @@ namespace raadx.Tests
             return enemy;
         }
 
-        /// <summary>From start through the menu and skin picker, skipping the opening, to Level 0 play.</summary>
+        /// <summary>
+        /// From start through the menu and skin picker, skipping the opening, to Level 0 play. The
+        /// stage's own spawns are stopped and cleared, so a test places its enemies itself.
+        /// </summary>
         public void StartStory()
         {
             OpenMenu();
@@ -135,6 +138,8 @@ namespace raadx.Tests
             Tap(Keys.Enter);
             Assert.Equal(2, Gamemode);
             Assert.Equal(0, Level);
+            Set("spawntickets", 0);
+            Enemies.Clear();
         }
 
         /// <summary>Goes from start through the logo and title to the main menu.</summary>

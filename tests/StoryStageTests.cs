@@ -15,7 +15,6 @@ namespace raadx.Tests
             using (GameDriver game = new GameDriver())
             {
                 game.StartStory();
-                game.Set("spawntickets", 0);
                 Vector2 start = PlayerPosition(game);
                 game.Hold(Keys.Right);
                 game.Step(10);
@@ -69,7 +68,6 @@ namespace raadx.Tests
             using (GameDriver game = new GameDriver())
             {
                 game.StartStory();
-                game.Set("spawntickets", 0);
                 PlaceOrb(game, 4);
                 Assert.Equal(1, game.Get<int>("Arrowactive"));
                 Assert.Same(game.Get<Texture2D>("hudbowTexture"), game.Get<Texture2D>("AbuttonTexture"));
@@ -96,7 +94,6 @@ namespace raadx.Tests
             using (GameDriver game = new GameDriver())
             {
                 game.StartStory();
-                game.Set("spawntickets", 0);
                 PlaceOrb(game, 8);
                 Assert.Equal(1, game.Get<int>("Windactive"));
                 game.Step(2);
@@ -129,7 +126,6 @@ namespace raadx.Tests
             using (GameDriver game = new GameDriver())
             {
                 game.StartStory();
-                game.Set("spawntickets", 0);
                 object enemy = game.AddEnemyAt(PlayerPosition(game));
                 GameDriver.Set(enemy, "Health", 100);
                 Assert.True(ContactHits(game, enemy, 90) >= 2);
@@ -142,7 +138,6 @@ namespace raadx.Tests
             using (GameDriver game = new GameDriver())
             {
                 game.StartStory();
-                game.Set("spawntickets", 0);
                 GameDriver.Set(game.Player, "Health", 1);
                 object enemy = game.AddEnemyAt(PlayerPosition(game));
                 GameDriver.Set(enemy, "Health", 100);
