@@ -10,15 +10,6 @@ namespace raadx.Tests
 {
     public class BossAndEndingTests
     {
-        /// <summary>Rolls 3 on the final boss's 1..6 move roll; every other draw stays random.</summary>
-        sealed class FinalBossRollsThree : Random
-        {
-            public override int Next(int minValue, int maxValue)
-            {
-                return minValue == 1 && maxValue == 7 ? 3 : base.Next(minValue, maxValue);
-            }
-        }
-
         /// <summary>
         /// From Level 0 play, starts the given level's cutscene as the level before would: its
         /// counter at 000 and no tickets left.
@@ -97,7 +88,8 @@ namespace raadx.Tests
                 JumpToLevel(game, 19);
                 game.StepUntil(() => game.Gamemode == 2 && game.Get<int>("Boss") == 7, 600);
                 GameDriver.Set(game.Player, "Position", new Vector2(480, 270));
-                game.Set("random", new FinalBossRollsThree());
+                // The final boss's move roll, 1..6, gives 3.
+                game.Set("random", new FixedRoll(1, 7, 3));
                 game.Set("previousBossmoveTime", TimeSpan.Zero);
                 game.Step();
                 Assert.Equal(4, game.Get<int>("Bosswait"));

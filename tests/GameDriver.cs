@@ -3,18 +3,12 @@ using System.Collections.Generic;
 using System.Reflection;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
-using raadx;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace raadx.Tests
 {
-    /// <summary>
-    /// Starts the real Game1 (window, content, Initialize, LoadContent), steps its own Update at 60
-    /// frames a second and presses keys through MonoGame's keyboard state. Draw runs on every 30th
-    /// frame only, since one draw takes about 60 ms on the software renderer.
-    /// </summary>
     static class Reflection
     {
         /// <summary>Reads a field of one of the game's internal classes (Player, Enemy, Animation).</summary>
@@ -24,6 +18,31 @@ namespace raadx.Tests
         }
     }
 
+    /// <summary>A Random whose draws in one range give a fixed value; every other draw stays random.</summary>
+    sealed class FixedRoll : Random
+    {
+        readonly int minValue;
+        readonly int maxValue;
+        readonly int value;
+
+        public FixedRoll(int minValue, int maxValue, int value)
+        {
+            this.minValue = minValue;
+            this.maxValue = maxValue;
+            this.value = value;
+        }
+
+        public override int Next(int minValue, int maxValue)
+        {
+            return minValue == this.minValue && maxValue == this.maxValue ? value : base.Next(minValue, maxValue);
+        }
+    }
+
+    /// <summary>
+    /// Starts the real Game1 (window, content, Initialize, LoadContent), steps its own Update at 60
+    /// frames a second and presses keys through MonoGame's keyboard state. Draw runs on every 30th
+    /// frame only, since one draw takes tens of milliseconds on the software renderer.
+    /// </summary>
     sealed class GameDriver : IDisposable
     {
         const BindingFlags Members = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
@@ -92,7 +111,7 @@ namespace raadx.Tests
             return Get<T>(target, target.GetType(), name);
         }
 
-        public static T Get<T>(object target, System.Type type, string name)
+        public static T Get<T>(object target, Type type, string name)
         {
             return (T)type.GetField(name, Members).GetValue(target);
         }

@@ -1,4 +1,3 @@
-using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
@@ -8,15 +7,6 @@ namespace raadx.Tests
 {
     public class MinigameTests
     {
-        /// <summary>Rolls 4 on the RPG's 1..4 encounter roll, a fight with the 2 HP monster.</summary>
-        sealed class EncounterRollsFour : Random
-        {
-            public override int Next(int minValue, int maxValue)
-            {
-                return minValue == 1 && maxValue == 5 ? 4 : base.Next(minValue, maxValue);
-            }
-        }
-
         static void OpenMinigame(GameDriver game, Keys side)
         {
             game.OpenMenu();
@@ -92,7 +82,8 @@ namespace raadx.Tests
                 Walk(game, Keys.Right);
                 Assert.Equal(new Vector2(456, 312), hero.Field<Vector2>("Position"));
 
-                game.Set("random", new EncounterRollsFour());
+                // The encounter roll, 1..4, gives 4: a fight with the 2 HP monster.
+                game.Set("random", new FixedRoll(1, 5, 4));
                 Walk(game, Keys.Left);
                 Walk(game, Keys.Right);
                 Walk(game, Keys.Left);
