@@ -94,9 +94,9 @@ namespace raadx
             if (elapsedTime > frameTime)
             {
                 currentFrame++;
-                // Equality test: a currentFrame already past frameCount keeps climbing and reads
-                // beyond the strip.
-                if (currentFrame == frameCount)
+                // A currentFrame at or past frameCount, such as a start frame past the end, goes
+                // back to frameStart.
+                if (currentFrame >= frameCount)
                 {
                     currentFrame = frameStart;
                     // A non-looping animation stops on its first frame and Draw then shows

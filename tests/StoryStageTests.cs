@@ -89,6 +89,34 @@ namespace raadx.Tests
         }
 
         [Fact]
+        public void DragonFireHitsAndItsHitEffectEnds()
+        {
+            using (GameDriver game = new GameDriver())
+            {
+                game.StartStory();
+                PlaceOrb(game, 1);
+                Assert.Equal(1, game.Get<int>("Dragonactive"));
+                object enemy = game.AddEnemyAt(new Vector2(200, 200));
+                GameDriver.Set(enemy, "Health", 100);
+                GameDriver.Set(enemy, "enemyMoveSpeed", 0f);
+                game.Hold(Keys.S);
+                game.Step();
+                game.Release(Keys.S);
+                object fire = game.Get<System.Collections.IList>("projectiles")[0];
+                GameDriver.Set(enemy, "Position", fire.Field<Vector2>("Position"));
+                game.Step();
+                Assert.Equal(94, enemy.Field<int>("Health"));
+
+                Texture2D fireTexture = game.Get<Texture2D>("fireTexture");
+                game.Step(30);
+                foreach (object effect in game.Get<System.Collections.IList>("explosions"))
+                {
+                    Assert.NotSame(fireTexture, effect.Field<Texture2D>("spriteStrip"));
+                }
+            }
+        }
+
+        [Fact]
         public void WindKnightKeepsFacingRight()
         {
             using (GameDriver game = new GameDriver())
