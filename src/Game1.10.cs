@@ -81,7 +81,7 @@ namespace raadx
                     playerMoveSpeed = 4.0f;
                     SbuttonTexture = hudswordTexture;
                     King.Position = new Vector2(-400, -400);
-                    Dragon.Update(gameTime);
+                    King.Update(gameTime);
                 }
 
                 if (Arrowactive == 1)
@@ -224,7 +224,7 @@ namespace raadx
                     playerMoveSpeed = 4.0f;
                     SbuttonTexture = hudswordTexture;
                     King.Position = new Vector2(-400, -400);
-                    Dragon.Update(gameTime);
+                    King.Update(gameTime);
                 }
 
                 if (Arrowactive == 1)
