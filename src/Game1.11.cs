@@ -101,8 +101,6 @@ namespace raadx
                 AvoidLight.Position.Y = AvoidPlayer.Position.Y;
                 AvoidLight.Update(gameTime);
 
-                AvoidIt.Update(gameTime);
-
                 // A 96x96 box centred on the player is the lit area. Tiles, the creature's sound
                 // trigger and the page all test against it.
                 Rectangle playerRectangle = new Rectangle((int)AvoidPlayer.Position.X - 48, (int)AvoidPlayer.Position.Y - 48, 96, 96);
@@ -144,13 +142,14 @@ namespace raadx
                     // The sound plays only while the fade is still below 1, so it fires once at
                     // the start of a contact, not every frame.
                     if (AvoidScreenTrans < 1) { ItSound.Play(); }
-                    // The fade rises 5 per contact frame and falls 15 per frame otherwise. From 0
-                    // it passes 245 on the 50th straight contact frame, which ends the round.
+                    // The fade rises 5 per contact frame and falls 15 per frame otherwise, down
+                    // to 0. From 0 it passes 245 on the 50th straight contact frame, which ends
+                    // the round.
                     if (AvoidScreenTrans < 255) { AvoidScreenTrans += 5; }
                 }
                 else if (AvoidScreenTrans > 0)
                 {
-                    AvoidScreenTrans -= 15;
+                    AvoidScreenTrans = Math.Max(AvoidScreenTrans - 15, 0);
                 }
 
 
