@@ -417,14 +417,10 @@ namespace raadx
                  currentGamePadState.ThumbSticks.Left.X < -0.35f)
                 {
                     // Windspeed builds up by 0.1 for every frame a direction is held. For example,
-                    // 30 frames of Left give -3. Nothing here resets it, so the drift at line 401
+                    // 30 frames of Left give -3. Nothing here resets it, so the drift below
                     // carries on after the key is released.
                     Windspeed -= 0.1f;
                     player.Position.X -= playerMoveSpeed;
-                    
-                    // While moving, the animation is updated here and again at line 402, so it
-                    // runs twice per frame.
-                    player.PlayerAnimation.Update(gameTime);
                 }
 
                 else if (currentKeyboardState.IsKeyDown(Keys.Right) ||
@@ -433,8 +429,6 @@ namespace raadx
                 {
                     Windspeed += 0.1f;
                     player.Position.X += playerMoveSpeed;
-
-                    player.PlayerAnimation.Update(gameTime);
                 }
                 else {
                     // With no horizontal input the walk cycle is held on its first frame. The
