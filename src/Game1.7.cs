@@ -216,9 +216,7 @@ namespace raadx
                         projectile2.Initialize(GraphicsDevice.Viewport, enemyprojectileAnimation, enemies[0].Position);
                         Enemyprojectiles.Add(projectile2);
 
-                        // The speed is applied to the list's first entry, index 0, not necessarily
-                        // to the shot just added.
-                        Enemyprojectiles[0].projectileMoveSpeed = 5f;
+                        projectile2.projectileMoveSpeed = 5f;
 
                         previousBossmoveTime = gameTime.TotalGameTime;
                         Bosswait = 0;
@@ -277,7 +275,7 @@ namespace raadx
                         projectile2.Initialize(GraphicsDevice.Viewport, enemyprojectileAnimation, new Vector2(enemies[0].Position.X, enemies[0].Position.Y - 30));
                         Enemyprojectiles.Add(projectile2);
 
-                        Enemyprojectiles[0].projectileMoveSpeed = 8f;
+                        projectile2.projectileMoveSpeed = 8f;
 
                         previousBossmoveTime = gameTime.TotalGameTime;
                     }
@@ -432,19 +430,19 @@ namespace raadx
                             Enemyprojectile projectile = new Enemyprojectile();
                             projectile.Initialize(GraphicsDevice.Viewport, enemyprojectileAnimation, enemies[0].Position);
                             Enemyprojectiles.Add(projectile);
-                            Enemyprojectiles[0].projectileMoveSpeed = 15f;
+                            projectile.projectileMoveSpeed = 15f;
 
                             enemyprojectileAnimation2.Initialize(fireTexture, Vector2.Zero, 16, 16, 0, 100, Color.White, 3f, true, 0, 4);
                             Enemyprojectile projectile2 = new Enemyprojectile();
                             projectile2.Initialize(GraphicsDevice.Viewport, enemyprojectileAnimation2, enemies[0].Position);
                             Enemyprojectiles.Add(projectile2);
-                            Enemyprojectiles[1].projectileMoveSpeed = 15f;
+                            projectile2.projectileMoveSpeed = 15f;
 
                             enemyprojectileAnimation3.Initialize(fireTexture, Vector2.Zero, 16, 16, 0, 100, Color.White, 3f, true, 0, 6);
                             Enemyprojectile projectile3 = new Enemyprojectile();
                             projectile3.Initialize(GraphicsDevice.Viewport, enemyprojectileAnimation3, enemies[0].Position);
                             Enemyprojectiles.Add(projectile3);
-                            Enemyprojectiles[2].projectileMoveSpeed = 15f;
+                            projectile3.projectileMoveSpeed = 15f;
                         }
                         else if (enemies[0].EnemyAnimation.Direction == 3)
                         {
@@ -457,19 +455,19 @@ namespace raadx
                             Enemyprojectile projectile = new Enemyprojectile();
                             projectile.Initialize(GraphicsDevice.Viewport, enemyprojectileAnimation, enemies[0].Position);
                             Enemyprojectiles.Add(projectile);
-                            Enemyprojectiles[0].projectileMoveSpeed = 15f;
+                            projectile.projectileMoveSpeed = 15f;
 
                             enemyprojectileAnimation2.Initialize(fireTexture, Vector2.Zero, 16, 16, 0, 100, Color.White, 3f, true, 0, 5);
                             Enemyprojectile projectile2 = new Enemyprojectile();
                             projectile2.Initialize(GraphicsDevice.Viewport, enemyprojectileAnimation2, enemies[0].Position);
                             Enemyprojectiles.Add(projectile2);
-                            Enemyprojectiles[1].projectileMoveSpeed = 15f;
+                            projectile2.projectileMoveSpeed = 15f;
 
                             enemyprojectileAnimation3.Initialize(fireTexture, Vector2.Zero, 16, 16, 0, 100, Color.White, 3f, true, 0, 7);
                             Enemyprojectile projectile3 = new Enemyprojectile();
                             projectile3.Initialize(GraphicsDevice.Viewport, enemyprojectileAnimation3, enemies[0].Position);
                             Enemyprojectiles.Add(projectile3);
-                            Enemyprojectiles[2].projectileMoveSpeed = 15f;
+                            projectile3.projectileMoveSpeed = 15f;
                         }
 
                         enemies[0].EnemyAnimation.spriteStrip = boss3headATexture;
@@ -640,7 +638,7 @@ namespace raadx
                     Enemyprojectile projectile = new Enemyprojectile();
                     projectile.Initialize(GraphicsDevice.Viewport, enemyprojectileAnimation, new Vector2(enemies[0].Position.X, enemies[0].Position.Y + 30));
                     Enemyprojectiles.Add(projectile);
-                    Enemyprojectiles[0].projectileMoveSpeed = 10f;
+                    projectile.projectileMoveSpeed = 10f;
 
                     // Bosswait 2 to 10 are frame counters after a shot. The increment below runs
                     // in the same frame, so this frame ends at 3.
@@ -805,24 +803,24 @@ namespace raadx
                         Animation Thunderboltshot1 = new Animation();
                         Animation Thunderboltshot2 = new Animation();
                         // One volley fires six shots: thunderbolts on headings 2, 4, 6 and fire on
-                        // 3, 5, 7. Each one's speed is set by its list index.
+                        // 3, 5, 7, each at speed 15.
                         Thunderboltshot.Initialize(thunderboltTexture, Vector2.Zero, 16, 16, 0, 100, Color.White, 3f, true, 0, 2);
                         Enemyprojectile Thunderbolt = new Enemyprojectile();
                         Thunderbolt.Initialize(GraphicsDevice.Viewport, Thunderboltshot, enemies[0].Position);
                         Enemyprojectiles.Add(Thunderbolt);
-                        Enemyprojectiles[0].projectileMoveSpeed = 15f;
+                        Thunderbolt.projectileMoveSpeed = 15f;
 
                         Thunderboltshot1.Initialize(thunderboltTexture, Vector2.Zero, 16, 16, 0, 100, Color.White, 3f, true, 0, 4);
                         Enemyprojectile Thunderbolt1 = new Enemyprojectile();
                         Thunderbolt1.Initialize(GraphicsDevice.Viewport, Thunderboltshot1, enemies[0].Position);
                         Enemyprojectiles.Add(Thunderbolt1);
-                        Enemyprojectiles[1].projectileMoveSpeed = 15f;
+                        Thunderbolt1.projectileMoveSpeed = 15f;
 
                         Thunderboltshot2.Initialize(thunderboltTexture, Vector2.Zero, 16, 16, 0, 100, Color.White, 3f, true, 0, 6);
                         Enemyprojectile Thunderbolt2 = new Enemyprojectile();
                         Thunderbolt2.Initialize(GraphicsDevice.Viewport, Thunderboltshot2, enemies[0].Position);
                         Enemyprojectiles.Add(Thunderbolt2);
-                        Enemyprojectiles[2].projectileMoveSpeed = 15f;
+                        Thunderbolt2.projectileMoveSpeed = 15f;
 
                         fireSound.Play();
                         //Fire
@@ -834,19 +832,19 @@ namespace raadx
                         Enemyprojectile projectile = new Enemyprojectile();
                         projectile.Initialize(GraphicsDevice.Viewport, enemyprojectileAnimation, enemies[0].Position);
                         Enemyprojectiles.Add(projectile);
-                        Enemyprojectiles[3].projectileMoveSpeed = 15f;
+                        projectile.projectileMoveSpeed = 15f;
 
                         enemyprojectileAnimation1.Initialize(fireTexture, Vector2.Zero, 16, 16, 0, 100, Color.White, 3f, true, 0, 5);
                         Enemyprojectile projectile1 = new Enemyprojectile();
                         projectile1.Initialize(GraphicsDevice.Viewport, enemyprojectileAnimation1, enemies[0].Position);
                         Enemyprojectiles.Add(projectile1);
-                        Enemyprojectiles[4].projectileMoveSpeed = 15f;
+                        projectile1.projectileMoveSpeed = 15f;
 
                         enemyprojectileAnimation2.Initialize(fireTexture, Vector2.Zero, 16, 16, 0, 100, Color.White, 3f, true, 0, 7);
                         Enemyprojectile projectile2 = new Enemyprojectile();
                         projectile2.Initialize(GraphicsDevice.Viewport, enemyprojectileAnimation2, enemies[0].Position);
                         Enemyprojectiles.Add(projectile2);
-                        Enemyprojectiles[5].projectileMoveSpeed = 15f;
+                        projectile2.projectileMoveSpeed = 15f;
 
                         previousBossmoveTime = gameTime.TotalGameTime;
                         Bosswait = 0;
