@@ -396,14 +396,14 @@ namespace raadx
                     Cutscenetimeline = 8;
                 }
                 
-                // Moves the projectile up and to the right every frame until the timer advances
-                // the step.
+                // Moves each effect, the projectile among them, up and to the right every frame
+                // until the timer advances the step.
                 if (Cutscenetimeline == 8)
                 {                    
                     for (int e = explosions.Count - 1; e >= 0; e--)
                     {
-                        explosions[0].Position.X += 4;
-                        explosions[0].Position.Y -= 2;
+                        explosions[e].Position.X += 4;
+                        explosions[e].Position.Y -= 2;
                     }
                     
                     UpdateExplosions(gameTime);
