@@ -400,17 +400,17 @@ namespace raadx
                 {
                         // The shot box starts half a sprite left and up from the position but is
                         // three sprites wide, so it reaches further right and down.
-                        playerRectangle = new Rectangle((int)projectiles[i].Position.X - (int)projectiles[i].Width / 2,
-                                               (int)projectiles[i].Position.Y - (int)projectiles[i].Height / 2, projectiles[i].Width * 3, projectiles[i].Height * 3);
-                        enemyRectangle = new Rectangle((int)enemies[j].Position.X - (int)enemies[j].Width / 2,
-                                               (int)enemies[j].Position.Y - (int)enemies[j].Height / 2, enemies[j].Width * 2, enemies[j].Height * 2);
+                        playerRectangle = new Rectangle((int)projectiles[i].Position.X - projectiles[i].Width / 2,
+                                               (int)projectiles[i].Position.Y - projectiles[i].Height / 2, projectiles[i].Width * 3, projectiles[i].Height * 3);
+                        enemyRectangle = new Rectangle((int)enemies[j].Position.X - enemies[j].Width / 2,
+                                               (int)enemies[j].Position.Y - enemies[j].Height / 2, enemies[j].Width * 2, enemies[j].Height * 2);
 
                         // A speed of 7 marks a reflected shot. Its target box uses a single sprite
                         // height instead of two.
                         if (projectiles[i].projectileMoveSpeed == 7) // Reflected projectiles use a shorter enemy rectangle.
                         {
-                            enemyRectangle = new Rectangle((int)enemies[j].Position.X - (int)enemies[j].Width / 2,
-                                               (int)enemies[j].Position.Y - (int)enemies[j].Height / 2, enemies[j].Width * 2, enemies[j].Height);
+                            enemyRectangle = new Rectangle((int)enemies[j].Position.X - enemies[j].Width / 2,
+                                               (int)enemies[j].Position.Y - enemies[j].Height / 2, enemies[j].Width * 2, enemies[j].Height);
                         }
 
                         // An enemy is only open to hits when Hit is 0 or 12. This block covers
@@ -643,18 +643,18 @@ namespace raadx
                     // power field, then king, then dragon.
                     if (Dragonactive == 1)
                     {
-                        playerRectangle = new Rectangle((int)Dragon.Position.X - (int)Dragon.FrameWidth * 3 / 2,
-                                                  (int)Dragon.Position.Y - (int)Dragon.FrameHeight * 3 / 2, Dragon.FrameWidth * 3, Dragon.FrameHeight * 3); // The dragon and the King sword have separate hitboxes.
+                        playerRectangle = new Rectangle((int)Dragon.Position.X - Dragon.FrameWidth * 3 / 2,
+                                                  (int)Dragon.Position.Y - Dragon.FrameHeight * 3 / 2, Dragon.FrameWidth * 3, Dragon.FrameHeight * 3); // The dragon and the King sword have separate hitboxes.
                     }
                     if (Kingactive == 1)
                     {
-                        playerRectangle = new Rectangle((int)King.Position.X - (int)King.FrameWidth * 3 / 2,
-                                  (int)King.Position.Y - (int)King.FrameHeight * 3 / 2, King.FrameWidth * 3, King.FrameHeight * 3);
+                        playerRectangle = new Rectangle((int)King.Position.X - King.FrameWidth * 3 / 2,
+                                  (int)King.Position.Y - King.FrameHeight * 3 / 2, King.FrameWidth * 3, King.FrameHeight * 3);
                     }
                     if (Thunderactive == 1 || Gameoverstyle == 1)
                     {
-                        playerRectangle = new Rectangle((int)Powerfield.Position.X - (int)Powerfield.FrameWidth * 3 / 2,
-                                  (int)Powerfield.Position.Y - (int)Powerfield.FrameHeight * 3 / 2, Powerfield.FrameWidth * 3, Powerfield.FrameHeight * 3);
+                        playerRectangle = new Rectangle((int)Powerfield.Position.X - Powerfield.FrameWidth * 3 / 2,
+                                  (int)Powerfield.Position.Y - Powerfield.FrameHeight * 3 / 2, Powerfield.FrameWidth * 3, Powerfield.FrameHeight * 3);
                     }
                     if (Spearusing == 1)
                     {

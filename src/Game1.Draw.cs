@@ -353,7 +353,7 @@ namespace raadx
             spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, SamplerState.PointClamp, DepthStencilState.None, RasterizerState.CullCounterClockwise);
             // The full 960x540 off-screen frame is copied 1:1 onto the display with point
             // sampling, so pixel art keeps hard edges and is not smoothed.
-            spriteBatch.Draw((Texture2D)renderTarget, new Rectangle(0, 0, 960, 540), new Rectangle(0, 0, 960, 540), Color.White);
+            spriteBatch.Draw(renderTarget, new Rectangle(0, 0, 960, 540), new Rectangle(0, 0, 960, 540), Color.White);
 
             spriteBatch.End();
             #endregion

@@ -62,7 +62,7 @@ namespace raadx
 			{
 				animation.Initialize(this.finalenemyTexture, Vector2.Zero, 16, 16, 0, 100, Color.White, 3f, true, 0, 0);
 			}
-			Vector2 position = new Vector2((float)this.random.Next(-100, base.GraphicsDevice.Viewport.Width + 100), (float)this.random.Next(-100, base.GraphicsDevice.Viewport.Height + 100));
+			Vector2 position = new Vector2(this.random.Next(-100, base.GraphicsDevice.Viewport.Width + 100), this.random.Next(-100, base.GraphicsDevice.Viewport.Height + 100));
 			// Sides are 1 right, 2 left, 3 bottom and 4 top, all just outside the arena. Level 12
 			// never uses the top side, and its side-1 and side-2 spawns land at Y 316 or below.
 			// This matches the level 12 clamps on the player and the enemies.
@@ -74,32 +74,32 @@ namespace raadx
 			if (side == 1)
 			{
 				position.X = 1000f;
-				position.Y = (float)this.random.Next(-100, base.GraphicsDevice.Viewport.Height + 100);
+				position.Y = this.random.Next(-100, base.GraphicsDevice.Viewport.Height + 100);
 				if (this.Level == 12)
 				{
 					position.X = 1000f;
 					// On level 12 this overwrites the Y chosen above with the 316-based range.
-					position.Y = (float)this.random.Next(316, base.GraphicsDevice.Viewport.Height + 100);
+					position.Y = this.random.Next(316, base.GraphicsDevice.Viewport.Height + 100);
 				}
 			}
 			else if (side == 2)
 			{
 				position.X = -40f;
-				position.Y = (float)this.random.Next(-100, base.GraphicsDevice.Viewport.Height + 100);
+				position.Y = this.random.Next(-100, base.GraphicsDevice.Viewport.Height + 100);
 				if (this.Level == 12)
 				{
 					position.X = -40f;
-					position.Y = (float)this.random.Next(316, base.GraphicsDevice.Viewport.Height + 100);
+					position.Y = this.random.Next(316, base.GraphicsDevice.Viewport.Height + 100);
 				}
 			}
 			else if (side == 3)
 			{
-				position.X = (float)this.random.Next(-100, base.GraphicsDevice.Viewport.Width + 100);
+				position.X = this.random.Next(-100, base.GraphicsDevice.Viewport.Width + 100);
 				position.Y = 570f;
 			}
 			else if (side == 4)
 			{
-				position.X = (float)this.random.Next(-100, base.GraphicsDevice.Viewport.Width + 100);
+				position.X = this.random.Next(-100, base.GraphicsDevice.Viewport.Width + 100);
 				position.Y = -40f;
 			}
 			Enemy enemy = new Enemy();
