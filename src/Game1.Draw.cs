@@ -34,17 +34,17 @@ namespace raadx
                 {
                     // The clouds layer is drawn before the main background, so it only shows
                     // through transparent parts of that background.
-                    spriteBatch.Draw(cloudsbg, new Rectangle(0, 0, 2271, 1560), new Color(255, 255, 255, 255));
+                    spriteBatch.Draw(cloudsbg, new Rectangle(0, 0, 2271, 1560), Color.White);
                 }
                 if (Level == 13 && boss5bodyactive == 1)
                 {
                     // The boss body sits between the clouds and the main background, so the
                     // background frames it.
-                    spriteBatch.Draw(boss5bodyTexture, new Rectangle(boss5bodyX, 81, 699, 246), new Color(255, 255, 255, 255));
+                    spriteBatch.Draw(boss5bodyTexture, new Rectangle(boss5bodyX, 81, 699, 246), Color.White);
                 }
                 if (Gamemode < 5)
                 {
-                    spriteBatch.Draw(mainBackground, new Rectangle(0, 0, 960, 540), new Color(255, 255, 255, 255));
+                    spriteBatch.Draw(mainBackground, new Rectangle(0, 0, 960, 540), Color.White);
                 }
                 if (Level >= 0 && Level < 3)
                 {
@@ -57,7 +57,7 @@ namespace raadx
                 }
                 if (Level > 18)
                 {
-                    spriteBatch.Draw(finalbossintroTexture, new Rectangle(244, finalbossintroY, 492, 261), new Color(255, 255, 255, 255));
+                    spriteBatch.Draw(finalbossintroTexture, new Rectangle(244, finalbossintroY, 492, 261), Color.White);
                 }
                 #endregion
                 //Enemies
@@ -108,8 +108,8 @@ namespace raadx
                 // These side strips are drawn after the player and shots, so they pass over them.
                 if (Level > 17 && Level < 23)
                 {
-                    spriteBatch.Draw(People1Texture, new Rectangle(147, People1Y, 99, 1080), new Color(255, 255, 255, 255));
-                    spriteBatch.Draw(People2Texture, new Rectangle(723, People2Y, 99, 1080), new Color(255, 255, 255, 255));
+                    spriteBatch.Draw(People1Texture, new Rectangle(147, People1Y, 99, 1080), Color.White);
+                    spriteBatch.Draw(People2Texture, new Rectangle(723, People2Y, 99, 1080), Color.White);
                 }
                 #endregion
                 #region Special Effects
@@ -154,17 +154,17 @@ namespace raadx
                 AvoidPaper.Draw(spriteBatch);
                 AvoidPlayer.Draw(spriteBatch);
                 AvoidLight.Draw(spriteBatch);
-                spriteBatch.Draw(AvoidPaperCounterTexture, new Rectangle(410, 50, 135, 84), new Color(255, 255, 255, 255));
+                spriteBatch.Draw(AvoidPaperCounterTexture, new Rectangle(410, 50, 135, 84), Color.White);
                 // One value drives all four color channels, so this overlay fades from fully
                 // transparent at 0 to fully opaque at 255.
                 spriteBatch.Draw(AvoidScreenTexture, new Rectangle(0, 0, 960, 540), new Color(AvoidScreenTrans, AvoidScreenTrans, AvoidScreenTrans, AvoidScreenTrans));
                 if (AvoidMinigameVerlauf == 3)
                 {
-                    spriteBatch.Draw(AvoidAwayTexture, new Rectangle(0, 0, 960, 540), new Color(255, 255, 255, 255));
+                    spriteBatch.Draw(AvoidAwayTexture, new Rectangle(0, 0, 960, 540), Color.White);
                 }
                 if (AvoidMinigameVerlauf == -1)
                 {
-                    spriteBatch.Draw(AvoidItTitle, new Rectangle(0, 0, 960, 540), new Color(255, 255, 255, 255));
+                    spriteBatch.Draw(AvoidItTitle, new Rectangle(0, 0, 960, 540), Color.White);
                 }
             }
             #endregion
@@ -181,35 +181,35 @@ namespace raadx
                 RPGHero.Draw(spriteBatch);
                 if(RPGMinigameVerlauf == 2)
                 {
-                    spriteBatch.Draw(RPGMenuTexture, new Rectangle(300, 204, 108, 57), new Color(255, 255, 255, 255));
-                    spriteBatch.Draw(RPGLevTexture, new Rectangle(405, 156, 72, 27), new Color(255, 255, 255, 255));
-                    spriteBatch.Draw(RPGHPTexture, new Rectangle(405, 180, 60, 27), new Color(255, 255, 255, 255));
+                    spriteBatch.Draw(RPGMenuTexture, new Rectangle(300, 204, 108, 57), Color.White);
+                    spriteBatch.Draw(RPGLevTexture, new Rectangle(405, 156, 72, 27), Color.White);
+                    spriteBatch.Draw(RPGHPTexture, new Rectangle(405, 180, 60, 27), Color.White);
                 }
                 if (RPGMinigameVerlauf == 3)
                 {
-                    spriteBatch.Draw(RPGBattlemenuTexture, new Rectangle(324, 153, 171, 237), new Color(255, 255, 255, 255));
-                    spriteBatch.Draw(RPGMonsterTexture, new Rectangle(RPGMonsterX, 153, 171, 168), new Color(255, 255, 255, 255));
-                    spriteBatch.Draw(RPGHPTexture, new Rectangle(288, 333, 60, 27), new Color(255, 255, 255, 255));
+                    spriteBatch.Draw(RPGBattlemenuTexture, new Rectangle(324, 153, 171, 237), Color.White);
+                    spriteBatch.Draw(RPGMonsterTexture, new Rectangle(RPGMonsterX, 153, 171, 168), Color.White);
+                    spriteBatch.Draw(RPGHPTexture, new Rectangle(288, 333, 60, 27), Color.White);
                 }
                 if (RPGMinigameVerlauf == 4)
                 {
-                    spriteBatch.Draw(RPGinnmenuTexture, new Rectangle(300, 201, 183, 75), new Color(255, 255, 255, 255));
-                    spriteBatch.Draw(RPGHPTexture, new Rectangle(408, 177, 60, 27), new Color(255, 255, 255, 255));
+                    spriteBatch.Draw(RPGinnmenuTexture, new Rectangle(300, 201, 183, 75), Color.White);
+                    spriteBatch.Draw(RPGHPTexture, new Rectangle(408, 177, 60, 27), Color.White);
                 }
                 if (RPGMinigameVerlauf == 5)
                 {
-                    spriteBatch.Draw(RPGMenuTexture, new Rectangle(300, 204, 108, 57), new Color(255, 255, 255, 255));
-                    spriteBatch.Draw(RPGLevTexture, new Rectangle(405, 156, 72, 27), new Color(255, 255, 255, 255));
-                    spriteBatch.Draw(RPGHPTexture, new Rectangle(405, 180, 60, 27), new Color(255, 255, 255, 255));
-                    spriteBatch.Draw(RPGItemTexture, new Rectangle(405, 204, 150, 75), new Color(255, 255, 255, 255));
+                    spriteBatch.Draw(RPGMenuTexture, new Rectangle(300, 204, 108, 57), Color.White);
+                    spriteBatch.Draw(RPGLevTexture, new Rectangle(405, 156, 72, 27), Color.White);
+                    spriteBatch.Draw(RPGHPTexture, new Rectangle(405, 180, 60, 27), Color.White);
+                    spriteBatch.Draw(RPGItemTexture, new Rectangle(405, 204, 150, 75), Color.White);
                 }
                 if (RPGMinigameVerlauf < 0)
                 {
-                    spriteBatch.Draw(MicroRPGScreenTexture, new Rectangle(48, 0, 675, 540), new Color(255, 255, 255, 255));
+                    spriteBatch.Draw(MicroRPGScreenTexture, new Rectangle(48, 0, 675, 540), Color.White);
                 }
                 // The TV background goes on top of the minigame tiles and menus; its own
                 // foreground layer is added later at alpha 140 after the explosions.
-                spriteBatch.Draw(TVbgTexture, new Rectangle(0, 0, 960, 540), new Color(255, 255, 255, 255));
+                spriteBatch.Draw(TVbgTexture, new Rectangle(0, 0, 960, 540), Color.White);
             }
             #endregion
             #region Special effects 2
@@ -239,7 +239,7 @@ namespace raadx
                 // gives a shadow whose strength follows shadowpower.
                 spriteBatch.Draw(secondTopground, new Rectangle(0, 0, 1600, 900), new Color(0, 0, 0, shadowpower));
                 spriteBatch.Draw(secondTopground, new Rectangle(-640, -360, 1600, 900), new Color(0, 0, 0, shadowpower));
-                spriteBatch.Draw(mainTopground, new Rectangle(0, 0, 960, 540), new Color(255, 255, 255, 255));
+                spriteBatch.Draw(mainTopground, new Rectangle(0, 0, 960, 540), Color.White);
             }
 
             if (Level > 17 && Level < 23)
@@ -249,8 +249,8 @@ namespace raadx
                 spriteBatch.Draw(Car2Texture, new Rectangle(270, Car1Y + 50, 57, 72), new Color(0, 0, 0, 100));
                 spriteBatch.Draw(Car1Texture, new Rectangle(600, Car2Y + 50, 57, 72), new Color(0, 0, 0, 100));
 
-                spriteBatch.Draw(Car2Texture, new Rectangle(270, Car1Y, 57, 72), new Color(255, 255, 255, 255));
-                spriteBatch.Draw(Car1Texture, new Rectangle(600, Car2Y, 57, 72), new Color(255, 255, 255, 255));
+                spriteBatch.Draw(Car2Texture, new Rectangle(270, Car1Y, 57, 72), Color.White);
+                spriteBatch.Draw(Car1Texture, new Rectangle(600, Car2Y, 57, 72), Color.White);
             }
             if (Level > 17 && Level < 23)
             {
@@ -270,33 +270,33 @@ namespace raadx
                 {
                     // The health bar width is three pixels per health point, so 100 health gives a
                     // 300-pixel bar; it is drawn before the HUD frame, which goes on top of it.
-                    spriteBatch.Draw(healthbarTexture, new Rectangle(64, 55, player.Health * 3, 30), new Color(255, 255, 255, 255));
+                    spriteBatch.Draw(healthbarTexture, new Rectangle(64, 55, player.Health * 3, 30), Color.White);
 
-                    spriteBatch.Draw(hudTexture, new Rectangle(40, 40, 960, 540), new Color(255, 255, 255, 255));
+                    spriteBatch.Draw(hudTexture, new Rectangle(40, 40, 960, 540), Color.White);
 
                     if (ButtonSpark.Active)
                     {
                         ButtonSpark.Draw(spriteBatch);
                     }
-                    spriteBatch.Draw(AbuttonTexture, new Rectangle(229, 52, 51, 51), new Color(255, 255, 255, 255));
-                    spriteBatch.Draw(SbuttonTexture, new Rectangle(292, 52, 51, 51), new Color(255, 255, 255, 255));
+                    spriteBatch.Draw(AbuttonTexture, new Rectangle(229, 52, 51, 51), Color.White);
+                    spriteBatch.Draw(SbuttonTexture, new Rectangle(292, 52, 51, 51), Color.White);
 
                     if (poweruptimer > 0)
                     {
-                        spriteBatch.Draw(powerlightTexture, new Rectangle(490, 59, 51, 48), new Color(255, 255, 255, 255));
+                        spriteBatch.Draw(powerlightTexture, new Rectangle(490, 59, 51, 48), Color.White);
                     }
 
                     // The hundreds, tens and ones digit textures sit 21 pixels apart to form a
                     // three-digit number.
-                    spriteBatch.Draw(HunderterTexture, new Rectangle(118, 106, 18, 24), new Color(255, 255, 255, 255));
-                    spriteBatch.Draw(ZehnerTexture, new Rectangle(139, 106, 18, 24), new Color(255, 255, 255, 255));
-                    spriteBatch.Draw(EinerTexture, new Rectangle(160, 106, 18, 24), new Color(255, 255, 255, 255));
+                    spriteBatch.Draw(HunderterTexture, new Rectangle(118, 106, 18, 24), Color.White);
+                    spriteBatch.Draw(ZehnerTexture, new Rectangle(139, 106, 18, 24), Color.White);
+                    spriteBatch.Draw(EinerTexture, new Rectangle(160, 106, 18, 24), Color.White);
 
                     // The credits image is drawn inside the HUD block, so it shows only in the
                     // main game modes, when boss 8 has come and Bosswait is above 1.
                     if (Boss == 8 && Bosswait > 1)
                     {
-                        spriteBatch.Draw(Credits, new Rectangle(0, 0, 960, 540), new Color(255, 255, 255, 255));
+                        spriteBatch.Draw(Credits, new Rectangle(0, 0, 960, 540), Color.White);
                     }
 
                 }
@@ -308,12 +308,12 @@ namespace raadx
             // in Gamemodes 2 and 3.
             if (Gamemode != 2 && Screenfill == 1 && Gamemode != 3)
             {
-                spriteBatch.Draw(screenbg, new Rectangle(ScreenbgPositionX, 0, 2271, 1560), new Color(255, 255, 255, 255));
-                spriteBatch.Draw(screen, new Rectangle(0, 0, 960, 540), new Color(255, 255, 255, 255));
+                spriteBatch.Draw(screenbg, new Rectangle(ScreenbgPositionX, 0, 2271, 1560), Color.White);
+                spriteBatch.Draw(screen, new Rectangle(0, 0, 960, 540), Color.White);
                 Cinematicanimation.Draw(spriteBatch);
                 if(StartupVerlauf == 11)
                 {
-                    spriteBatch.Draw(minigameanzeige, new Rectangle(380, 350, 168, 60), new Color(255, 255, 255, 255));
+                    spriteBatch.Draw(minigameanzeige, new Rectangle(380, 350, 168, 60), Color.White);
                 }
             }
             #endregion
@@ -327,15 +327,15 @@ namespace raadx
             // its Gamemode is not 4.
             if(Gamemode==4 || AvoidMinigameVerlauf == 4)
             {
-                spriteBatch.Draw(pausescreen, new Rectangle(0, 0, 960, 540), new Color(255, 255, 255, 255));
+                spriteBatch.Draw(pausescreen, new Rectangle(0, 0, 960, 540), Color.White);
             }
             if (Gamemode == 1)
             {
-                spriteBatch.Draw(Balken, new Rectangle(0, 0, 960, 540), new Color(255, 255, 255, 255));
+                spriteBatch.Draw(Balken, new Rectangle(0, 0, 960, 540), Color.White);
             }
             if (Gamemode == 8)
             {
-                spriteBatch.Draw(Purchasescreen, new Rectangle(0, 0, 960, 540), new Color(255, 255, 255, 255));
+                spriteBatch.Draw(Purchasescreen, new Rectangle(0, 0, 960, 540), Color.White);
             }
 
             
