@@ -525,14 +525,13 @@ namespace raadx
                     // on every arrival after that, until a fight starts.
                     if (RPGRandomencounter > 3)
                     {
-                        int yt = 0;
                         // random.Next(1, 5) returns 1 to 4. Only 3 and 4 start a fight, which
                         // gives a 50% chance per roll. Each area maps these two results to its
                         // pair of monsters, and the monster HP equals its texture number.
-                        yt = random.Next(1, 5);
+                        int encounterRoll = random.Next(1, 5);
                         if (RPGMinigameWorld == 0)
                         {
-                            if (yt == 3)
+                            if (encounterRoll == 3)
                             {
                                 for (int d = explosions.Count - 1; d >= 0; d--)
                                 {
@@ -544,7 +543,7 @@ namespace raadx
                                 AttackAnimation = 0;
                                 RPGMinigameVerlauf = 3;
                             }
-                            if (yt == 4)
+                            if (encounterRoll == 4)
                             {
                                 for (int d = explosions.Count - 1; d >= 0; d--)
                                 {
@@ -559,7 +558,7 @@ namespace raadx
                         }
                         if (RPGMinigameWorld == 1)
                         {
-                            if (yt == 3)
+                            if (encounterRoll == 3)
                             {
                                 for (int d = explosions.Count - 1; d >= 0; d--)
                                 {
@@ -571,7 +570,7 @@ namespace raadx
                                 AttackAnimation = 0;
                                 RPGMinigameVerlauf = 3;
                             }
-                            if (yt == 4)
+                            if (encounterRoll == 4)
                             {
                                 for (int d = explosions.Count - 1; d >= 0; d--)
                                 {
@@ -586,7 +585,7 @@ namespace raadx
                         }
                         if (RPGMinigameWorld == 2)
                         {
-                            if (yt == 3)
+                            if (encounterRoll == 3)
                             {
                                 for (int d = explosions.Count - 1; d >= 0; d--)
                                 {
@@ -598,7 +597,7 @@ namespace raadx
                                 AttackAnimation = 0;
                                 RPGMinigameVerlauf = 3;
                             }
-                            if (yt == 4)
+                            if (encounterRoll == 4)
                             {
                                 for (int d = explosions.Count - 1; d >= 0; d--)
                                 {
@@ -613,7 +612,7 @@ namespace raadx
                         }
                         if (RPGMinigameWorld == 3)
                         {
-                            if (yt == 3)
+                            if (encounterRoll == 3)
                             {
                                 for (int d = explosions.Count - 1; d >= 0; d--)
                                 {
@@ -625,7 +624,7 @@ namespace raadx
                                 AttackAnimation = 0;
                                 RPGMinigameVerlauf = 3;
                             }
-                            if (yt == 4)
+                            if (encounterRoll == 4)
                             {
                                 for (int d = explosions.Count - 1; d >= 0; d--)
                                 {
@@ -640,7 +639,7 @@ namespace raadx
                         }
                         if (RPGMinigameWorld == 4)
                         {
-                            if (yt == 3)
+                            if (encounterRoll == 3)
                             {
                                 for (int d = explosions.Count - 1; d >= 0; d--)
                                 {
@@ -652,7 +651,7 @@ namespace raadx
                                 AttackAnimation = 0;
                                 RPGMinigameVerlauf = 3;
                             }
-                            if (yt == 4)
+                            if (encounterRoll == 4)
                             {
                                 for (int d = explosions.Count - 1; d >= 0; d--)
                                 {
