@@ -195,7 +195,6 @@ namespace raadx
                    People2Y = 0;
                }
 
-               int zahl20WTextureRandomPosition = 0;
                // Car1Y moves down 5 per frame. Once it passes 699 it respawns above the screen at
                // a random Y from -280 to -181.
                if (Car1Y < 700)
@@ -204,8 +203,7 @@ namespace raadx
                }
                if (Car1Y > 699)
                {
-                   zahl20WTextureRandomPosition = random.Next(-280, -180);
-                   Car1Y = zahl20WTextureRandomPosition;
+                   Car1Y = random.Next(-280, -180);
                }
 
                // Car2Y moves up 5 per frame. Once it drops below -179 it respawns below the screen
@@ -216,8 +214,7 @@ namespace raadx
                }
                if (Car2Y < -179)
                {
-                   zahl20WTextureRandomPosition = random.Next(700, 800);
-                   Car2Y = zahl20WTextureRandomPosition;
+                   Car2Y = random.Next(700, 800);
                }
                
 

@@ -1570,7 +1570,6 @@ namespace raadx
 
                         Animation fclipA = new Animation();
                         fclipA.Initialize(boss5Texture, new Vector2(480, 90), 35, 58, 2, 200, Color.White, 3f, true, 0, 0);
-                        Enemy fclipEnemy1 = new Enemy();
                         // Reinitializes the existing enemies[0] in place with the boss 5 strip, so
                         // index 0 keeps referring to the boss. Its logical x is 500 while its
                         // animation is at 480.
@@ -1674,7 +1673,6 @@ namespace raadx
                     
                     Animation shotExplosion4 = new Animation();
                     shotExplosion4.Initialize(badguydone, new Vector2(480, 90), 20, 19, 2, 200, Color.White, 3f, true, 0, 0);
-                    Enemy shotEnemy11 = new Enemy();
                     // The boss becomes the defeated-villain sprite in place, moved down to y =
                     // 345.
                     enemies[0].Initialize(shotExplosion4, new Vector2(enemies[0].Position.X, 345), 30, 5, 2.0f);
@@ -2416,7 +2414,6 @@ namespace raadx
 
                     Animation shotExplosion2 = new Animation();
                     shotExplosion2.Initialize(finalboss3Texture, new Vector2(enemies[0].Position.X, enemies[0].Position.Y + 30), 20, 18, 2, 100, Color.White, 3f, true, 0, 0);
-                    Enemy shotEnemy11 = new Enemy();
                     enemies[0].Initialize(shotExplosion2, new Vector2(enemies[0].Position.X, enemies[0].Position.Y + 30), 10, 5, 2.0f);
                     enemies[0].EnemyAnimation.Direction = 0;
                     UpdateEnemies(gameTime);

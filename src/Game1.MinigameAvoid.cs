@@ -183,14 +183,10 @@ namespace raadx
                     if (AvoidPaperCount == 6) { AvoidPaperCounterTexture = AvoidPaperCounter6Texture; }
                     if (AvoidPaperCount == 7) { AvoidPaperCounterTexture = AvoidPaperCounter7Texture; }
                     if (AvoidPaperCount == 8) { AvoidPaperCounterTexture = AvoidPaperCounter8Texture; }
-                    int x = 0;
-                    int y = 0;
                     // Random.Next excludes the upper bound, so the new page lands at x 272..655
                     // and y 174..413.
-                    x = random.Next(272,656);
-                    y = random.Next(174,414);
-                    AvoidPaper.Position.X = x;
-                    AvoidPaper.Position.Y = y;
+                    AvoidPaper.Position.X = random.Next(272,656);
+                    AvoidPaper.Position.Y = random.Next(174,414);
 
                     // The first check uses a wider 112x112 box reaching further up and left. Later
                     // retries use the normal 96x96 light box. Either way the page never respawns
@@ -199,10 +195,8 @@ namespace raadx
                     paperRectangle = new Rectangle((int)AvoidPaper.Position.X - 24, (int)AvoidPaper.Position.Y - 24, 48, 48);
                     while(playerRectangle.Intersects(paperRectangle))
                     {
-                        x = random.Next(272, 656);
-                        y = random.Next(174, 414);
-                        AvoidPaper.Position.X = x;
-                        AvoidPaper.Position.Y = y;
+                        AvoidPaper.Position.X = random.Next(272, 656);
+                        AvoidPaper.Position.Y = random.Next(174, 414);
                         AvoidPaper.Update(gameTime);
                         paperRectangle = new Rectangle((int)AvoidPaper.Position.X -24, (int)AvoidPaper.Position.Y -24, 48, 48);
                         playerRectangle = new Rectangle((int)AvoidPlayer.Position.X - 48, (int)AvoidPlayer.Position.Y - 48, 96, 96);
@@ -219,12 +213,8 @@ namespace raadx
                 if (gameTime.TotalGameTime - previousItTime > ItTime)
                 {
                     AvoidIt.Active = false;
-                    int i = 0;
-                    int j = 0;
-                    i = random.Next(272, 656);
-                    j = random.Next(174, 414);
-                    AvoidIt.Position.X = i;
-                    AvoidIt.Position.Y = j;
+                    AvoidIt.Position.X = random.Next(272, 656);
+                    AvoidIt.Position.Y = random.Next(174, 414);
 
                     // Rerolling until the creature is outside the light means a jump cannot put it
                     // directly on the player.
@@ -232,10 +222,8 @@ namespace raadx
                     Rectangle ItRectangle2 = new Rectangle((int)AvoidIt.Position.X - 24, (int)AvoidIt.Position.Y - 24, 48, 48);
                     while (playerRectangle.Intersects(ItRectangle2))
                     {
-                        i = random.Next(272, 656);
-                        j = random.Next(174, 414);
-                        AvoidIt.Position.X = i;
-                        AvoidIt.Position.Y = j;
+                        AvoidIt.Position.X = random.Next(272, 656);
+                        AvoidIt.Position.Y = random.Next(174, 414);
                         AvoidIt.Update(gameTime);
                         ItRectangle2 = new Rectangle((int)AvoidIt.Position.X -24, (int)AvoidIt.Position.Y -24, 48, 48);
                         playerRectangle = new Rectangle((int)AvoidPlayer.Position.X - 48, (int)AvoidPlayer.Position.Y - 48, 96, 96);
