@@ -16,7 +16,7 @@ namespace raadx
         public Vector2 Position;
         public bool Active;
         public int Dragonfire;
-        public int Bonusround;
+        public int Drift;
         public int Damage;
         Viewport viewport;
         public float projectileMoveSpeed;
@@ -30,13 +30,13 @@ namespace raadx
             get { return Texture.FrameHeight; }
         }
 
-        public void Initialize(Viewport viewport, Animation animation, Vector2 position,int dragonfireactive, int bonusround)
+        public void Initialize(Viewport viewport, Animation animation, Vector2 position,int dragonfireactive, int drift)
         {
             this.Texture = animation;
             this.Position = position;
             this.Dragonfire = dragonfireactive;
             this.viewport = viewport;
-            this.Bonusround = bonusround;
+            this.Drift = drift;
             this.Active = true;
             // Dragonfire 1 gives 6 damage and 0 gives 30; any other value leaves Damage at its
             // default of 0.
@@ -73,11 +73,11 @@ namespace raadx
             {
                 Position.X += projectileMoveSpeed;
             }
-            // Dragonfire shots also sink Bonusround pixels per frame, so a negative value makes
+            // Dragonfire shots also sink Drift pixels per frame, so a negative value makes
             // them rise.
             if (Dragonfire == 1)
             {
-                Position.Y += Bonusround;
+                Position.Y += Drift;
             }
 
             // Like the enemy shot, the far edges use viewport Width and Height, assuming an origin
