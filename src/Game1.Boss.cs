@@ -106,9 +106,9 @@ namespace raadx
                         Animation Zapper = new Animation();
                         Zapper.Initialize(enemyTexture, Vector2.Zero, 16, 16, 4, 100, Color.White, 3f, true, 2, 1);
 
-                        Vector2 enemyvelocity = enemies[0].Position;
+                        Vector2 spawnPosition = enemies[0].Position;
                         Enemy newenemy = new Enemy();
-                        newenemy.Initialize(Zapper, enemyvelocity, 3, 1, 2.2f);
+                        newenemy.Initialize(Zapper, spawnPosition, 3, 1, 2.2f);
                         Einer++;
                         enemies.Add(newenemy);
 
@@ -230,9 +230,9 @@ namespace raadx
                     Animation Aerialbernd = new Animation();
                     Aerialbernd.Initialize(enemy2Texture, Vector2.Zero, 20, 26, 0, 100, Color.White, 3f, true, 0, 0);
 
-                    Vector2 enemyvelocity = new Vector2(enemies[0].Position.X, enemies[0].Position.Y + 150);
+                    Vector2 spawnPosition = new Vector2(enemies[0].Position.X, enemies[0].Position.Y + 150);
                     Enemy newenemy = new Enemy();
-                    newenemy.Initialize(Aerialbernd, enemyvelocity, 30, 3, .5f);
+                    newenemy.Initialize(Aerialbernd, spawnPosition, 30, 3, .5f);
                     Einer++;
                     enemies.Add(newenemy);
 
