@@ -383,13 +383,13 @@ namespace raadx
                     // The boss projectile is an explosion-list effect made from the boss strip.
                     // The offsets below treat it as explosions[0], so that list is taken to be
                     // empty here.
-                    Animation Projectile = new Animation();
-                    Projectile.Initialize(boss1Texture, new Vector2(480, 200), 21, 27, 0, 300, Color.White, 3f, false, 0, 1);
+                    Animation bossProjectile = new Animation();
+                    bossProjectile.Initialize(boss1Texture, new Vector2(480, 200), 21, 27, 0, 300, Color.White, 3f, false, 0, 1);
                     
                     enemies[0].EnemyAnimation.Direction = 2;
                     enemies[0].EnemyAnimation.Update(gameTime);
                     
-                    explosions.Add(Projectile);
+                    explosions.Add(bossProjectile);
                     explosions[0].Position.X += 8;
                     explosions[0].Position.Y -= 4;
                     UpdateExplosions(gameTime);
