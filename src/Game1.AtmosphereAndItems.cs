@@ -812,7 +812,7 @@ namespace raadx
                 {
                     
                     Animation playerAnimation = new Animation();
-                    // This uses playerTexture, while line 790 then sets the sprite strip to
+                    // This uses playerTexture, while the reset below then sets the sprite strip to
                     // player1Texture.
                     playerAnimation.Initialize(playerTexture, player.PlayerAnimation.Position, 16, 16, 2, 100, Color.White, 3f, true, 0, player.PlayerAnimation.Direction);
                     player.PlayerAnimation = playerAnimation;

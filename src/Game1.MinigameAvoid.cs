@@ -308,9 +308,9 @@ namespace raadx
                     // screen is assigned title and then immediately menu, so the menu is what
                     // follows this frame.
                     screen = title;
-                    Animation anim2 = new Animation();
-                    anim2.Initialize(hand, new Vector2(382, 385), 17, 17, 2, 150, Color.White, 3f, true, 0, 0);
-                    Cinematicanimation = anim2;
+                    Animation handanimation = new Animation();
+                    handanimation.Initialize(hand, new Vector2(382, 385), 17, 17, 2, 150, Color.White, 3f, true, 0, 0);
+                    Cinematicanimation = handanimation;
                     screen = menu;
 
                     // This moves the startup sequence to its menu step, so the intro is not

@@ -315,9 +315,9 @@ namespace raadx
                 screen = title;
                 
                 // Creates the menu pointer hand at its first menu slot.
-                Animation point = new Animation();
-                point.Initialize(hand, new Vector2(382, 385), 17, 17, 2, 150, Color.White, 3f, true, 0, 0);
-                Cinematicanimation = point;
+                Animation handanimation = new Animation();
+                handanimation.Initialize(hand, new Vector2(382, 385), 17, 17, 2, 150, Color.White, 3f, true, 0, 0);
+                Cinematicanimation = handanimation;
                 
                 screen = menu;
                 // Menu startup step 7 with Gamemode 0 hands control to the title menu.

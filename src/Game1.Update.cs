@@ -126,10 +126,10 @@ namespace raadx
                 if ((currentKeyboardState.IsKeyDown(Keys.Enter) && previousKeyboardState.IsKeyUp(Keys.Enter))
                     || (currentGamePadState.Buttons.Start == ButtonState.Pressed && previousGamePadState.Buttons.Start == ButtonState.Released))
                 {
-                    Animation PlayerAnimation = new Animation();
+                    Animation handanimation = new Animation();
                     // The hand cursor starts on row 0 at y 385. Rows 1 and 2 sit at 418 and 448.
-                    PlayerAnimation.Initialize(hand, new Vector2(382, 385), 17, 17, 2, 150, Color.White, 3f, true, 0, 0);
-                    Cinematicanimation = PlayerAnimation;
+                    handanimation.Initialize(hand, new Vector2(382, 385), 17, 17, 2, 150, Color.White, 3f, true, 0, 0);
+                    Cinematicanimation = handanimation;
                     screen = menu;
                     StartupVerlauf = 7;
                 }
@@ -302,9 +302,9 @@ namespace raadx
                     // The screen ends on menu, since this assignment is overwritten a few lines
                     // below.
                     screen = title;
-                    Animation PlayerAnimation = new Animation();
-                    PlayerAnimation.Initialize(hand, new Vector2(382, 385), 17, 17, 2, 150, Color.White, 3f, true, 0, 0);
-                    Cinematicanimation = PlayerAnimation;
+                    Animation handanimation = new Animation();
+                    handanimation.Initialize(hand, new Vector2(382, 385), 17, 17, 2, 150, Color.White, 3f, true, 0, 0);
+                    Cinematicanimation = handanimation;
                     screen = menu;
                     // The index is reset to 0 on return to the menu, so a skin index of 3..5 does
                     // not land outside the menu's 0..2 range.
@@ -319,7 +319,7 @@ namespace raadx
                 ScreenbgPositionX--;
                 if (ScreenbgPositionX == -1135)
                     ScreenbgPositionX = 0;
-                // This is the fixed cursor spot for the left minigame entry. Line 300 moves it to
+                // This is the fixed cursor spot for the left minigame entry. State 11 moves it to
                 // x 505 for the right entry.
                 Cinematicanimation.Position.X = 235;
                 Cinematicanimation.Position.Y = 220;
@@ -385,9 +385,9 @@ namespace raadx
                 if ((currentKeyboardState.IsKeyDown(Keys.Escape) && previousKeyboardState.IsKeyUp(Keys.Escape)) || (currentGamePadState.Buttons.Back == ButtonState.Pressed && previousGamePadState.Buttons.Back == ButtonState.Released) || (currentGamePadState.Buttons.B == ButtonState.Pressed && previousGamePadState.Buttons.B == ButtonState.Released))
                 {
                     screen = title;
-                    Animation PlayerAnimation = new Animation();
-                    PlayerAnimation.Initialize(hand, new Vector2(382, 385), 17, 17, 2, 150, Color.White, 3f, true, 0, 0);
-                    Cinematicanimation = PlayerAnimation;
+                    Animation handanimation = new Animation();
+                    handanimation.Initialize(hand, new Vector2(382, 385), 17, 17, 2, 150, Color.White, 3f, true, 0, 0);
+                    Cinematicanimation = handanimation;
                     screen = menu;
                     StartupVerlauf = 7;
                 }
