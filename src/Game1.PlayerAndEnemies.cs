@@ -384,8 +384,8 @@ namespace raadx
 				// again as a fresh press after the mode switch.
 				this.previousGamePadState = this.currentGamePadState;
 				this.previousKeyboardState = this.currentKeyboardState;
-				this.currentKeyboardState = Microsoft.Xna.Framework.Input.Keyboard.GetState();
-				this.currentGamePadState = Microsoft.Xna.Framework.Input.GamePad.GetState(this.controllingPlayer);
+				this.currentKeyboardState = Keyboard.GetState();
+				this.currentGamePadState = GamePad.GetState(this.controllingPlayer);
 				this.Gamemode = 4;
 			}
 		}
