@@ -16,38 +16,15 @@ namespace raadx
     /// </summary>
     public partial class Game1 : Microsoft.Xna.Framework.Game
     {
-        /// <summary>
-        /// Game1 is partial, so every field declared here is shared with the other parts of the
-        /// class. None has an initializer here, so each starts at its default value until other
-        /// code assigns it.
-        /// </summary>
         GraphicsDeviceManager graphics;
         SpriteBatch spriteBatch;
-        /// <summary>
-        /// Render targets hold graphics-device memory, so this one stays null until it is created
-        /// against the device.
-        /// </summary>
         RenderTarget2D renderTarget;
 
-        /// <summary>
-        /// Int fields start at zero, so zero is the value seen for a mode, level or flag that has
-        /// not been set yet.
-        /// </summary>
         int Gamemode;
         int Level;
-        /// <summary>
-        /// PlayerIndex is an enum, so until assigned this holds its first value, PlayerIndex.One.
-        /// </summary>
         PlayerIndex controllingPlayer;
-        /// <summary>
-        /// Until a Player is created, any use of this field reads null.
-        /// </summary>
         Player player;
 
-        /// <summary>
-        /// Texture fields are null until content is loaded, so drawing with one before loading
-        /// fails.
-        /// </summary>
         Texture2D hudTexture;
         Texture2D healthbarTexture;
         Texture2D AbuttonTexture;
@@ -60,9 +37,6 @@ namespace raadx
         Texture2D hudspearTexture;
         Texture2D spaceTexture;
         Texture2D sparkTexture;
-        /// <summary>
-        /// Like the other Animation fields, this is null until an Animation instance is assigned.
-        /// </summary>
         Animation ButtonSpark;
 
         Texture2D HunderterTexture;
@@ -109,10 +83,6 @@ namespace raadx
 
         Animation Cinematicanimation;
         int Cutscenetimeline;
-        /// <summary>
-        /// TimeSpan fields default to TimeSpan.Zero, so each current/previous pair starts equal
-        /// until one of them is set.
-        /// </summary>
         TimeSpan cutsceneTime;
         TimeSpan previouscutsceneTime;
 
@@ -369,10 +339,6 @@ namespace raadx
         Texture2D finalbossintro4Texture;
         Texture2D finalbossintro5Texture;
 
-        /// <summary>
-        /// The lists are null until constructed, so adding or iterating before that throws a
-        /// NullReferenceException.
-        /// </summary>
         List<Enemy> enemies;
 
         int Boss;
@@ -427,9 +393,6 @@ namespace raadx
         Texture2D explosion4Texture;
         Texture2D bigexplosionTexture;
         Texture2D finalbossattackTexture;
-        /// <summary>
-        /// Created lazily like the other lists, this one stays null until it is constructed.
-        /// </summary>
         List<Animation> explosions;
 
         Texture2D pixelTexture;
@@ -455,10 +418,6 @@ namespace raadx
         SoundEffect CaldadexSound;
         SoundEffect ChosenSound;
 
-        /// <summary>
-        /// Song fields stay null until the content is loaded, so playing one before then has
-        /// nothing to play.
-        /// </summary>
         Song titlemusic;
         Song rockoftheme;
         Song rockoforgan;
@@ -552,9 +511,6 @@ namespace raadx
         Texture2D AvoidItTitle;
         Texture2D AvoidItRun;
 
-        /// <summary>
-        /// As with the other lists, this one is null until it is assigned.
-        /// </summary>
         List<Tiles> tiles;
         SoundEffect ItSound;
 
