@@ -20,7 +20,7 @@ namespace raadx
         public int elapsedTime;
         public int frameTime;
         public int frameStart;
-        public int frameCount;
+        public int frameEnd;
         public int Direction;
         int PreviousDirection;
         public int currentFrame;
@@ -31,12 +31,12 @@ namespace raadx
         public bool Looping;
         public Vector2 Position;
 
-        public void Initialize(Texture2D texture, Vector2 position,int frameWidth, int frameHeight, int frameCount,int frametime, Color color, float scale,bool looping,int startframe,int direction)
+        public void Initialize(Texture2D texture, Vector2 position,int frameWidth, int frameHeight, int frameEnd,int frametime, Color color, float scale,bool looping,int startframe,int direction)
         {
             this.color = color;
             FrameWidth = frameWidth;
             FrameHeight = frameHeight;
-            this.frameCount = frameCount;
+            this.frameEnd = frameEnd;
             frameTime = frametime;
             this.scale = scale;
             Looping = looping;
@@ -56,27 +56,27 @@ namespace raadx
 
             if (Active == false) return;
 
-            // Directions 0 to 3 pick frames 0-1, 2-3, 4-5 and 6-7; frameCount is the exclusive end
-            // index, not a count. Other values keep the frame range given to Initialize.
+            // Directions 0 to 3 pick frames 0-1, 2-3, 4-5 and 6-7; frameEnd is the exclusive end
+            // index. Other values keep the frame range given to Initialize.
             if (Direction == 0)
             {
                 frameStart = 0;
-                frameCount = 2;
+                frameEnd = 2;
             }
             if (Direction == 1)
             {
                 frameStart = 2;
-                frameCount = 4;
+                frameEnd = 4;
             }
             if (Direction == 2)
             {
                 frameStart = 4;
-                frameCount = 6;
+                frameEnd = 6;
             }
             if (Direction == 3)
             {
                 frameStart = 6;
-                frameCount = 8;
+                frameEnd = 8;
             }
 
             // Turning jumps to the first frame of the new direction's pair so a frame from the old
@@ -94,9 +94,9 @@ namespace raadx
             if (elapsedTime > frameTime)
             {
                 currentFrame++;
-                // A currentFrame at or past frameCount, such as a start frame past the end, goes
+                // A currentFrame at or past frameEnd, such as a start frame past the end, goes
                 // back to frameStart.
-                if (currentFrame >= frameCount)
+                if (currentFrame >= frameEnd)
                 {
                     currentFrame = frameStart;
                     // A non-looping animation stops on its first frame and Draw then shows

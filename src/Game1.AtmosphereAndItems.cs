@@ -376,7 +376,7 @@ namespace raadx
                 {
 
                     player.PlayerAnimation.Direction = 4;
-                    player.PlayerAnimation.frameCount = 6;
+                    player.PlayerAnimation.frameEnd = 6;
                     player.PlayerAnimation.currentFrame = 0;
                     player.PlayerAnimation.spriteStrip = WindTheKnightLeftTexture;
 
@@ -388,7 +388,7 @@ namespace raadx
                 {
 
                     player.PlayerAnimation.Direction = 5;
-                    player.PlayerAnimation.frameCount = 6;
+                    player.PlayerAnimation.frameEnd = 6;
                     player.PlayerAnimation.currentFrame = 0;
                     player.PlayerAnimation.spriteStrip = WindTheKnightRightTexture;
                 }

@@ -32,7 +32,7 @@ namespace raadx
                 {
                     enemies[0].EnemyAnimation.Direction = 5;
                     enemies[0].EnemyAnimation.frameStart = 10;
-                    enemies[0].EnemyAnimation.frameCount = 12;
+                    enemies[0].EnemyAnimation.frameEnd = 12;
                     enemies[0].EnemyAnimation.Update(gameTime);
 
                     // The count starts at 1 from the Charge roll, so the volley fires on the frame
@@ -54,7 +54,7 @@ namespace raadx
 
                         enemies[0].EnemyAnimation.Direction = 6;
                         enemies[0].EnemyAnimation.frameStart = 8;
-                        enemies[0].EnemyAnimation.frameCount = 10;
+                        enemies[0].EnemyAnimation.frameEnd = 10;
                         enemies[0].EnemyAnimation.Update(gameTime);
 
                         previousBossmoveTime = gameTime.TotalGameTime;
@@ -92,7 +92,7 @@ namespace raadx
                     if (randomMove == 2)
                     {
                         enemies[0].EnemyAnimation.frameStart = 10;
-                        enemies[0].EnemyAnimation.frameCount = 12;
+                        enemies[0].EnemyAnimation.frameEnd = 12;
                         enemies[0].EnemyAnimation.Update(gameTime);
                         // This moves Bosswait from 0 to 1, so the charge branch above takes over
                         // from the next frame. The timer is not reset here because that branch

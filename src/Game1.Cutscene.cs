@@ -435,7 +435,7 @@ namespace raadx
                     enemies[0].EnemyAnimation.Direction = 4;
                     // Selects the boss animation frames 8 to 10 used for this pose.
                     enemies[0].EnemyAnimation.frameStart = 8;
-                    enemies[0].EnemyAnimation.frameCount = 10;
+                    enemies[0].EnemyAnimation.frameEnd = 10;
                     enemies[0].EnemyAnimation.Update(gameTime);
                     
                     if (gameTime.TotalGameTime - previouscutsceneTime > cutsceneTime)
@@ -471,7 +471,7 @@ namespace raadx
                     // Death pose: frames 12 to 14.
                     enemies[0].EnemyAnimation.Direction = 7;
                     enemies[0].EnemyAnimation.frameStart = 12;
-                    enemies[0].EnemyAnimation.frameCount = 14;
+                    enemies[0].EnemyAnimation.frameEnd = 14;
                     enemies[0].EnemyAnimation.Update(gameTime);
                     UpdateExplosions(gameTime);
                     Cutscenetimeline = 1;
@@ -713,7 +713,7 @@ namespace raadx
                     enemies[0].EnemyAnimation.FrameHeight = 27;
                     enemies[0].EnemyAnimation.Direction = 7;
                     enemies[0].EnemyAnimation.frameStart = 12;
-                    enemies[0].EnemyAnimation.frameCount = 14;
+                    enemies[0].EnemyAnimation.frameEnd = 14;
                     enemies[0].EnemyAnimation.Update(gameTime);
                     UpdateExplosions(gameTime);
                     Cutscenetimeline = 1;

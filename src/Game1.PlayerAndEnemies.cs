@@ -542,7 +542,7 @@ namespace raadx
 							if (powerupRoll == 1)
 							{
 								this.Powerup.frameStart = 0;
-								this.Powerup.frameCount = 2;
+								this.Powerup.frameEnd = 2;
 								this.Powerup.Direction = 4;
 								this.Poweruporb = 1;
 								this.Powerup.Position = this.enemies[i].Position;
@@ -551,7 +551,7 @@ namespace raadx
 							if (powerupRoll == 2)
 							{
 								this.Powerup.frameStart = 2;
-								this.Powerup.frameCount = 4;
+								this.Powerup.frameEnd = 4;
 								this.Powerup.Direction = 5;
 								this.Poweruporb = 2;
 								this.Powerup.Position = this.enemies[i].Position;
@@ -560,7 +560,7 @@ namespace raadx
 							if (powerupRoll == 4)
 							{
 								this.Powerup.frameStart = 4;
-								this.Powerup.frameCount = 6;
+								this.Powerup.frameEnd = 6;
 								this.Powerup.Direction = 6;
 								this.Poweruporb = 4;
 								this.Powerup.Position = this.enemies[i].Position;
@@ -569,7 +569,7 @@ namespace raadx
 							if (powerupRoll == 5)
 							{
 								this.Powerup.frameStart = 6;
-								this.Powerup.frameCount = 8;
+								this.Powerup.frameEnd = 8;
 								this.Powerup.Direction = 7;
 								this.Poweruporb = 5;
 								this.Powerup.Position = this.enemies[i].Position;
@@ -578,7 +578,7 @@ namespace raadx
 							if (powerupRoll == 6)
 							{
 								this.Powerup.frameStart = 8;
-								this.Powerup.frameCount = 10;
+								this.Powerup.frameEnd = 10;
 								this.Powerup.Direction = 8;
 								this.Poweruporb = 6;
 								this.Powerup.Position = this.enemies[i].Position;
@@ -587,7 +587,7 @@ namespace raadx
 							if (powerupRoll == 7)
 							{
 								this.Powerup.frameStart = 10;
-								this.Powerup.frameCount = 12;
+								this.Powerup.frameEnd = 12;
 								this.Powerup.Direction = 9;
 								this.Poweruporb = 7;
 								this.Powerup.Position = this.enemies[i].Position;
@@ -596,7 +596,7 @@ namespace raadx
 							if (powerupRoll == 8 && this.Level > 5)
 							{
 								this.Powerup.frameStart = 12;
-								this.Powerup.frameCount = 14;
+								this.Powerup.frameEnd = 14;
 								this.Powerup.Direction = 10;
 								this.Poweruporb = 8;
 								this.Powerup.Position = this.enemies[i].Position;
@@ -605,7 +605,7 @@ namespace raadx
 							if (powerupRoll == 9 && this.Level > 2)
 							{
 								this.Powerup.frameStart = 14;
-								this.Powerup.frameCount = 16;
+								this.Powerup.frameEnd = 16;
 								this.Powerup.Direction = 11;
 								this.Poweruporb = 9;
 								this.Powerup.Position = this.enemies[i].Position;

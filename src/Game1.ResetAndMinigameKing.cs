@@ -421,7 +421,7 @@ namespace raadx
                 {
                     this.Kingplayer1.spriteStrip = this.player1walkingTexture;
                     this.Kingplayer1.frameTime = 50;
-                    this.Kingplayer1.frameCount = 8;
+                    this.Kingplayer1.frameEnd = 8;
                     this.Kingplayer1.frameStart = 0;
                     this.Kingplayer1.Direction = 6;                   
                 }               
@@ -434,7 +434,7 @@ namespace raadx
                 {
                     this.Kingplayer1.spriteStrip = this.player1walkingTexture;
                     this.Kingplayer1.frameTime = 50;
-                    this.Kingplayer1.frameCount = 8;
+                    this.Kingplayer1.frameEnd = 8;
                     this.Kingplayer1.frameStart = 0;
                     this.Kingplayer1.Direction = 6; 
                 }                
@@ -452,7 +452,7 @@ namespace raadx
             {
                 this.Kingplayer1.spriteStrip = this.player1idleTexture;
                 this.Kingplayer1.frameTime = 200;
-                this.Kingplayer1.frameCount = 2;
+                this.Kingplayer1.frameEnd = 2;
                 this.Kingplayer1.frameStart = 0;
                 this.Kingplayer1.Direction = 7;      
             }
@@ -467,14 +467,14 @@ namespace raadx
 
                 this.Kingplayer1.spriteStrip = this.player1attack1Texture;
                 this.Kingplayer1.frameTime = 100;
-                this.Kingplayer1.frameCount = 2;
+                this.Kingplayer1.frameEnd = 2;
                 this.Kingplayer1.frameStart = 0;
                 this.Kingplayer1.Direction = 8;                
                 this.Kingplayer1.elapsedTime = 0;
 
                 this.Swordplayer1.spriteStrip = this.player1swordattack1Texture;
                 this.Swordplayer1.frameTime = 100;
-                this.Swordplayer1.frameCount = 2;
+                this.Swordplayer1.frameEnd = 2;
                 this.Swordplayer1.frameStart = 0;
                 this.Swordplayer1.Direction = 8;
                 this.Swordplayer1.elapsedTime = 0;
@@ -489,7 +489,7 @@ namespace raadx
                 {
                     this.Swordplayer1.spriteStrip = this.player1swordidleTexture;
                     this.Swordplayer1.frameTime = 200;
-                    this.Swordplayer1.frameCount = 2;
+                    this.Swordplayer1.frameEnd = 2;
                     this.Swordplayer1.frameStart = 0;
                     this.Swordplayer1.Direction = 9;
                     
@@ -499,7 +499,7 @@ namespace raadx
                     {
                         this.Kingplayer1.spriteStrip = this.player1idleTexture;
                         this.Kingplayer1.frameTime = 200;
-                        this.Kingplayer1.frameCount = 2;
+                        this.Kingplayer1.frameEnd = 2;
                         this.Kingplayer1.frameStart = 0;
                         this.Kingplayer1.Direction = 9;
                     }
@@ -507,7 +507,7 @@ namespace raadx
                     {
                         this.Kingplayer1.spriteStrip = this.player1walkingTexture;
                         this.Kingplayer1.frameTime = 50;
-                        this.Kingplayer1.frameCount = 8;
+                        this.Kingplayer1.frameEnd = 8;
                         this.Kingplayer1.frameStart = 0;
                         this.Kingplayer1.Direction = 6; 
                     }
@@ -548,7 +548,7 @@ namespace raadx
                 {
                     this.Kingplayer2.spriteStrip = this.player2walkingTexture;
                     this.Kingplayer2.frameTime = 50;
-                    this.Kingplayer2.frameCount = 8;
+                    this.Kingplayer2.frameEnd = 8;
                     this.Kingplayer2.frameStart = 0;
                     this.Kingplayer2.Direction = 6;                    
                 }
@@ -566,7 +566,7 @@ namespace raadx
                 {
                     this.Kingplayer2.spriteStrip = this.player2walkingTexture;
                     this.Kingplayer2.frameTime = 50;
-                    this.Kingplayer2.frameCount = 8;
+                    this.Kingplayer2.frameEnd = 8;
                     this.Kingplayer2.frameStart = 0;
                     this.Kingplayer2.Direction = 6; 
                 }
@@ -578,7 +578,7 @@ namespace raadx
             {
                 this.Kingplayer2.spriteStrip = this.player2idleTexture;
                 this.Kingplayer2.frameTime = 200;
-                this.Kingplayer2.frameCount = 2;
+                this.Kingplayer2.frameEnd = 2;
                 this.Kingplayer2.frameStart = 0;
                 this.Kingplayer2.Direction = 7;                
             }
@@ -593,14 +593,14 @@ namespace raadx
 
                 Kingplayer2.spriteStrip = this.player2attack1Texture;
                 Kingplayer2.frameTime = 100;
-                Kingplayer2.frameCount = 2;
+                Kingplayer2.frameEnd = 2;
                 Kingplayer2.frameStart = 0;
                 Kingplayer2.Direction = 8;                
                 Kingplayer2.elapsedTime = 0;
 
                 Swordplayer2.spriteStrip = this.player2swordattack1Texture;
                 Swordplayer2.frameTime = 100;
-                Swordplayer2.frameCount = 2;
+                Swordplayer2.frameEnd = 2;
                 Swordplayer2.frameStart = 0;
                 Swordplayer2.Direction = 8;
                 Swordplayer2.elapsedTime = 0;
@@ -614,7 +614,7 @@ namespace raadx
                 {
                     Swordplayer2.spriteStrip = this.player2swordidleTexture;
                     Swordplayer2.frameTime = 200;
-                    Swordplayer2.frameCount = 2;
+                    Swordplayer2.frameEnd = 2;
                     Swordplayer2.frameStart = 0;
                     Swordplayer2.Direction = 9;
 
@@ -622,7 +622,7 @@ namespace raadx
                     {
                         Kingplayer2.spriteStrip = this.player2idleTexture;
                         Kingplayer2.frameTime = 200;
-                        Kingplayer2.frameCount = 2;
+                        Kingplayer2.frameEnd = 2;
                         Kingplayer2.frameStart = 0;
                         Kingplayer2.Direction = 9;
                     }
@@ -630,7 +630,7 @@ namespace raadx
                     {
                         this.Kingplayer2.spriteStrip = this.player2walkingTexture;
                         this.Kingplayer2.frameTime = 50;
-                        this.Kingplayer2.frameCount = 8;
+                        this.Kingplayer2.frameEnd = 8;
                         this.Kingplayer2.frameStart = 0;
                         this.Kingplayer2.Direction = 6; 
                     }
