@@ -8,12 +8,12 @@ using Microsoft.Xna.Framework.Media;
 namespace raadx
 {
     /// <summary>
-    /// Enemy shot that moves a fixed step per frame along Texture.Direction and deactivates itself
+    /// Enemy shot that moves a fixed step per frame along EnemyprojectileAnimation.Direction and deactivates itself
     /// once any edge of its frame passes the viewport.
     /// </summary>
     class Enemyprojectile
     {
-        public Animation Texture;
+        public Animation EnemyprojectileAnimation;
         public Vector2 Position;
         public bool Active;
         public int Damage;
@@ -22,16 +22,16 @@ namespace raadx
 
         public int Width
         {
-            get { return Texture.FrameWidth; }
+            get { return EnemyprojectileAnimation.FrameWidth; }
         }
         public int Height
         {
-            get { return Texture.FrameHeight; }
+            get { return EnemyprojectileAnimation.FrameHeight; }
         }
 
         public void Initialize(Viewport viewport, Animation animation, Vector2 position)
         {
-            Texture = animation;
+            EnemyprojectileAnimation = animation;
             Position = position;
             this.viewport = viewport;
             Active = true;
@@ -43,79 +43,79 @@ namespace raadx
         public void Update(GameTime gameTime)
         {
 
-            if (Texture.Direction == 0)
+            if (EnemyprojectileAnimation.Direction == 0)
             {
                 Position.Y -= projectileMoveSpeed;
             }
-            if (Texture.Direction == 1)
+            if (EnemyprojectileAnimation.Direction == 1)
             {
                 Position.Y += projectileMoveSpeed;
             }
-            if (Texture.Direction == 2)
+            if (EnemyprojectileAnimation.Direction == 2)
             {
                 Position.X -= projectileMoveSpeed;
             }
-            if (Texture.Direction == 3)
+            if (EnemyprojectileAnimation.Direction == 3)
             {
                 Position.X += projectileMoveSpeed;
             }
             // Directions 4 to 7 are diagonals that move 10 pixels on both axes, about 14 pixels
             // per frame, faster than the straight ones.
-            if (Texture.Direction == 4)
+            if (EnemyprojectileAnimation.Direction == 4)
             {
                 Position.Y -= projectileMoveSpeed;
                 Position.X -= projectileMoveSpeed;
             }
-            if (Texture.Direction == 5)
+            if (EnemyprojectileAnimation.Direction == 5)
             {
                 Position.Y += projectileMoveSpeed;
                 Position.X += projectileMoveSpeed;
             }
-            if (Texture.Direction == 6)
+            if (EnemyprojectileAnimation.Direction == 6)
             {
                 Position.Y += projectileMoveSpeed;
                 Position.X -= projectileMoveSpeed;
             }
-            if (Texture.Direction == 7)
+            if (EnemyprojectileAnimation.Direction == 7)
             {
                 Position.Y -= projectileMoveSpeed;
                 Position.X += projectileMoveSpeed;
             }
             // Direction 8 moves straight down like direction 1; any value above 8 leaves the shot
             // standing until something else deactivates it.
-            if (Texture.Direction == 8)
+            if (EnemyprojectileAnimation.Direction == 8)
             {
                 Position.Y += projectileMoveSpeed;
             }
 
             // Right and bottom edges are tested against Width and Height, not X plus Width, so
             // this only matches the screen when the viewport starts at 0,0.
-            if (Position.X + Texture.FrameWidth / 2 > viewport.Width)
+            if (Position.X + EnemyprojectileAnimation.FrameWidth / 2 > viewport.Width)
             {
                 Active = false;
             }
-            if (Position.X - Texture.FrameWidth / 2 < viewport.X)
+            if (Position.X - EnemyprojectileAnimation.FrameWidth / 2 < viewport.X)
             {
                 Active = false;
             }
-            if (Position.Y + Texture.FrameHeight / 2 > viewport.Height)
+            if (Position.Y + EnemyprojectileAnimation.FrameHeight / 2 > viewport.Height)
             {
                 Active = false;
             }
-            if (Position.Y - Texture.FrameHeight / 2 < viewport.Y)
+            if (Position.Y - EnemyprojectileAnimation.FrameHeight / 2 < viewport.Y)
             {
                 Active = false;
             }
 
             // The animation draws at its own Position, so it must be synced after moving and
             // before Update builds the destination rectangle.
-            Texture.Position = Position;
-            Texture.Update(gameTime);
+            EnemyprojectileAnimation.Position = Position;
+            EnemyprojectileAnimation.Update(gameTime);
         }
 
         public void Draw(SpriteBatch spriteBatch)
         {
-            Texture.Draw(spriteBatch);
+            EnemyprojectileAnimation.Draw(spriteBatch);
 
         }
 

@@ -95,7 +95,7 @@ namespace raadx
                 // spawned earlier.
                 for (int i = Enemyprojectiles.Count - 1; i >= 0; i--)
                 { 
-                if (Enemyprojectiles[i].Texture.spriteStrip == rockTexture)
+                if (Enemyprojectiles[i].EnemyprojectileAnimation.spriteStrip == rockTexture)
                     {
                         Enemyprojectiles[i].projectileMoveSpeed = 4;
                     }

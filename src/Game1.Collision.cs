@@ -20,15 +20,15 @@ namespace raadx
                 // The checks use the projectile's leading edge, half a frame from its centre.
                 if (projectiles[i].Dragonfire == 1) // Make range respective
                 {
-                    if (projectiles[i].Position.X + projectiles[i].Texture.FrameWidth / 2 > player.Position.X + 350)
+                    if (projectiles[i].Position.X + projectiles[i].ProjectileAnimation.FrameWidth / 2 > player.Position.X + 350)
                     {
                         projectiles[i].Active = false;
                     }
-                    if (projectiles[i].Position.X - projectiles[i].Texture.FrameWidth / 2 < player.Position.X - 350)
+                    if (projectiles[i].Position.X - projectiles[i].ProjectileAnimation.FrameWidth / 2 < player.Position.X - 350)
                     {
                         projectiles[i].Active = false;
                     }
-                    if (projectiles[i].Position.Y + projectiles[i].Texture.FrameHeight / 2 > player.Position.Y + 200)
+                    if (projectiles[i].Position.Y + projectiles[i].ProjectileAnimation.FrameHeight / 2 > player.Position.Y + 200)
                     {
                         projectiles[i].Active = false;
                     }
@@ -436,7 +436,7 @@ namespace raadx
                             {
                                 // The projectile kind is read from its sprite strip: fire if the
                                 // texture matches, otherwise treated as an arrow.
-                                if (projectiles[i].Texture.spriteStrip == fireTexture)
+                                if (projectiles[i].ProjectileAnimation.spriteStrip == fireTexture)
                                 {
                                     // Fire Damage to enemy
                                     Animation enemyexplosion = new Animation();

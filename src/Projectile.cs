@@ -12,7 +12,7 @@ namespace raadx
     /// </summary>
     class Projectile
     {
-        public Animation Texture;
+        public Animation ProjectileAnimation;
         public Vector2 Position;
         public bool Active;
         public int Dragonfire;
@@ -23,16 +23,16 @@ namespace raadx
 
         public int Width
         {
-            get { return Texture.FrameWidth; }
+            get { return ProjectileAnimation.FrameWidth; }
         }
         public int Height
         {
-            get { return Texture.FrameHeight; }
+            get { return ProjectileAnimation.FrameHeight; }
         }
 
         public void Initialize(Viewport viewport, Animation animation, Vector2 position,int dragonfireactive, int drift)
         {
-            this.Texture = animation;
+            this.ProjectileAnimation = animation;
             this.Position = position;
             this.Dragonfire = dragonfireactive;
             this.viewport = viewport;
@@ -57,19 +57,19 @@ namespace raadx
 
             // Only the four straight directions move the shot; other values leave it in place
             // apart from the drift.
-            if (Texture.Direction == 0)
+            if (ProjectileAnimation.Direction == 0)
             {
                 Position.Y -= projectileMoveSpeed;
             }
-            if (Texture.Direction == 1)
+            if (ProjectileAnimation.Direction == 1)
             {
                 Position.Y += projectileMoveSpeed;
             }
-            if (Texture.Direction == 2)
+            if (ProjectileAnimation.Direction == 2)
             {
                 Position.X -= projectileMoveSpeed;
             }
-            if (Texture.Direction == 3)
+            if (ProjectileAnimation.Direction == 3)
             {
                 Position.X += projectileMoveSpeed;
             }
@@ -82,30 +82,30 @@ namespace raadx
 
             // Like the enemy shot, the far edges use viewport Width and Height, assuming an origin
             // of 0,0.
-            if (Position.X + Texture.FrameWidth / 2 > viewport.Width)
+            if (Position.X + ProjectileAnimation.FrameWidth / 2 > viewport.Width)
             {
                 Active = false;
             }
-            if (Position.X - Texture.FrameWidth / 2 < viewport.X)
+            if (Position.X - ProjectileAnimation.FrameWidth / 2 < viewport.X)
             {
                 Active = false;
             }
-            if (Position.Y + Texture.FrameHeight / 2 > viewport.Height)
+            if (Position.Y + ProjectileAnimation.FrameHeight / 2 > viewport.Height)
             {
                 Active = false;
             }
-            if (Position.Y - Texture.FrameHeight / 2 < viewport.Y)
+            if (Position.Y - ProjectileAnimation.FrameHeight / 2 < viewport.Y)
             {
                 Active = false;
             }
 
-            Texture.Position = Position;
-            Texture.Update(gameTime);
+            ProjectileAnimation.Position = Position;
+            ProjectileAnimation.Update(gameTime);
         }
 
         public void Draw(SpriteBatch spriteBatch)
         {
-            Texture.Draw(spriteBatch);
+            ProjectileAnimation.Draw(spriteBatch);
 
         }
 

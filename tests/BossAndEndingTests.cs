@@ -96,7 +96,7 @@ namespace raadx.Tests
 
                 Texture2D bolt = game.Get<Texture2D>("thunderboltTexture");
                 Func<object[]> bolts = () => game.Get<IList>("Enemyprojectiles").Cast<object>()
-                    .Where(shot => shot.Field<object>("Texture").Field<Texture2D>("spriteStrip") == bolt).ToArray();
+                    .Where(shot => shot.Field<object>("EnemyprojectileAnimation").Field<Texture2D>("spriteStrip") == bolt).ToArray();
                 game.StepUntil(() => bolts().Length > 0, 90);
                 Vector2 player = game.Player.Field<Vector2>("Position");
                 Assert.Equal(4, bolts().Length);
