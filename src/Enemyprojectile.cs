@@ -8,8 +8,8 @@ using Microsoft.Xna.Framework.Media;
 namespace raadx
 {
     /// <summary>
-    /// Enemy shot that moves a fixed step per frame along EnemyprojectileAnimation.Direction and deactivates itself
-    /// once any edge of its frame passes the viewport.
+    /// Enemy shot that moves a fixed step per frame along EnemyprojectileAnimation.Direction and
+    /// deactivates itself once any edge of its frame passes the viewport.
     /// </summary>
     class Enemyprojectile
     {
